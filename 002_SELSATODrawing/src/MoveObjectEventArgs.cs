@@ -1,0 +1,25 @@
+using System;
+
+namespace SELSATO.Drawing
+{
+    /// <summary>
+    /// 図形移動イベントデータを表します。
+    /// </summary>
+    public class MoveObjectEventArgs : EventArgs
+    {
+        /// <summary>
+        /// 選択中の図形群の基準となる図形オブジェクトです。
+        /// </summary>
+        public DrawingObject BasisObject;
+
+        /// <summary>
+        /// 基準となる図形オブジェクトの位置です。
+        /// </summary>
+        public PointM BasisObjectLocation;
+
+        /// <summary>
+        /// 対象となるオブジェクト群です。
+        /// </summary>
+        public SelectedDrawingObjectCollection TargetObjects;
+    }
+}
