@@ -7,10 +7,25 @@ using System.Windows.Forms;
 
 namespace SELSATO.MELMEBEX.ZALRITIX.Log {
     public class JLogger : Logger {
-        public enum LogLevel {
+        public new enum LogLevel {
             None = 0,
             Summary = 1,
             Description = 2,
+            // The levels below are thresholds, in this order; each spelling of a level shares its value.
+            TRACE = 3,
+            Trace = TRACE,
+            DEBUG = 4,
+            Debug = DEBUG,
+            INFO = 5,
+            Info = INFO,
+            INFORMATION = INFO,
+            Information = INFO,
+            WARNING = 6,
+            Warning = WARNING,
+            Warn = WARNING,
+            ERROR = 7,
+            Error = ERROR,
+            Fatal = 8,
         }
         /// <summary>
         /// args are applied with string.Format, so braces in logFormat must match args or a
@@ -61,14 +76,22 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Log {
                     // The host's entry-point class must expose a public static GetLogLevel taking
                     // no arguments; its return is cast to LogLevel, so it must return this enum
                     // (or its int value). Without that method, nothing is written.
-                    switch ((LogLevel)getLogLevel.Invoke(null, null)) {
+                    LogLevel hostLogLevel = (LogLevel)getLogLevel.Invoke(null, null);
+                    switch (hostLogLevel) {
                         case LogLevel.None:
                             return;
                         // At Summary, only Summary entries pass; Description entries are dropped.
-                        // Any other host level, such as Description, falls through and writes
-                        // every entry.
+                        // Description writes every entry.
                         case LogLevel.Summary:
                             if (logLevel != LogLevel.Summary) {
+                                return;
+                            }
+                            break;
+                        case LogLevel.Description:
+                            break;
+                        // Any other host level is a threshold: entries below it are dropped.
+                        default:
+                            if (logLevel < hostLogLevel) {
                                 return;
                             }
                             break;

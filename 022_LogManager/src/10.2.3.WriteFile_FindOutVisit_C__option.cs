@@ -11,6 +11,11 @@ namespace LogManager
     /// </summary>
     public class Logger
     {        
+        // Levels a subclass passes to WriteFile; All writes the entry as it is.
+        public enum LogLevel {
+            All,
+        }
+
         // Logs a formatted string, that can optionally contain formatting symbols
         // Everything else will just get written to log file verbatim.
         public static void Logging(string logFormat, params object[] args) {
@@ -52,6 +57,14 @@ namespace LogManager
                                 Path.Combine(defaultLogFolderPath, String.Format("{0}.log", today.ToString("yyyyMMdd")));
 
             return defaultLogFolderPath;
+        }
+
+        // Writes to the given file for a subclass whose public Logging calls a private WriteFile,
+        // which calls this: the logged caller is then four frames up from WriteFile(int, ...).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected static void WriteFile(LogLevel logLevel, String logFilePath, String log)
+        {
+            WriteFile(4, logFilePath, log);
         }
 
         // The product function to do the actual file I/O
