@@ -25,6 +25,32 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.Common
         /// </summary>
         [XmlEnum("color-all")]
         ColorAll,
+        /// <summary>数値入力</summary>
+        [XmlEnum("numeric")]
+        NUMERIC,
+        /// <summary>選択肢から選ぶコンボボックス</summary>
+        [XmlEnum("combobox")]
+        COMBO_BOX,
+        /// <summary>隠し面色専用の色</summary>
+        [XmlEnum("three-dimensional-color")]
+        THREE_DIMENSIONAL_COLOR,
+
+        // Other spellings used by the editors; each shares its member's value and is kept out of
+        // XML, so files only ever hold the names above.
+        [XmlIgnore] TEXT_BOX = Text,
+        [XmlIgnore] TEXTBOX = Text,
+        [XmlIgnore] Texts = Text,
+        [XmlIgnore] NUMERIC_UD = NUMERIC,
+        [XmlIgnore] Value = NUMERIC,
+        [XmlIgnore] COLOR = Color,
+        [XmlIgnore] IMAGE = Image,
+        [XmlIgnore] PREVIEW = Image,
+        [XmlIgnore] FONT = Font,
+        [XmlIgnore] COMBOX = COMBO_BOX,
+        [XmlIgnore] Comboboxes = COMBO_BOX,
+        // The design-information grids (003 and 007) both read the app-type file: 007 fills the
+        // font list for Select, so 003's font combo is the same value.
+        [XmlIgnore] FONT_COMBOX = Select,
     }
 
     public static class ControlTypeExtension

@@ -11,6 +11,13 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.Common
         FlashInfo,
         WebInfo,
         ThumbInfo,
+
+        // Other names used by the editors; each shares its member's value, so GetName gives the
+        // same class ID: the design's basic information (width, height, plate type) is
+        // TemplateInfo, the sample-text pattern is thumbnail information.
+        DesignInfo = TemplateInfo,
+        TemplateBasic = TemplateInfo,
+        SampleText = ThumbInfo,
     }
 
     public static class InfoClassIDExtension

@@ -15,5 +15,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.Common
         Design,
         [XmlEnum("varlist")]
         VarList,
+
+        // The direct setter under the name TemplateItem uses; kept out of XML.
+        [XmlIgnore]
+        SelectAndInput = Direct,
     }
 }

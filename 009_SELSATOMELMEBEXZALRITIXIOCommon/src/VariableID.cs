@@ -11,6 +11,17 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.Common
         PhotoFrame,
         ItemCheck,
         ItemMove,
+        /// <summary> 回転 </summary>
+        Rotation,
+
+        // Other spellings used by the editors; each shares its member's value, so GetName gives
+        // the same variable ID under either name.
+        File = FileName,
+        p_file_path = FileName,
+        v_plate_number = PlateNumber,
+        v_photo_frame_plate = PhotoFrame,
+        v_item_check = ItemCheck,
+        v_item_move = ItemMove,
     }
 
     public static class VariableIDExtension
@@ -43,6 +54,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.Common
                 // here.
                 case VariableID.ItemMove:
                     return "Move";
+                case VariableID.Rotation:
+                    return "Rotation";
                 default:
                     return string.Empty;
             }

@@ -16,6 +16,20 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.Common
         [XmlEnum("fontsize")] Fontsize,
         [XmlEnum("color")] PrintColor,
         [XmlEnum("reference")] Reference,
+        /// <summary>型が見つからない</summary>
+        [XmlEnum("unknown")] UNKNOWN,
+
+        // Other spellings used by the editors; each shares its member's value and is kept out of
+        // XML, so files only ever hold the names above.
+        [XmlIgnore] Str = String,
+        [XmlIgnore] NUMBER = Number,
+        [XmlIgnore] COORDINATE = Coordinate,
+        [XmlIgnore] LENGTH = Length,
+        [XmlIgnore] FONT_SIZE = Fontsize,
+        [XmlIgnore] VARIABLE = Reference,
+        [XmlIgnore] VarList = Reference,
+        [XmlIgnore] ReferSampleText = Reference,
+        [XmlIgnore] Select = Reference,
     }
 
     public static class VariableTypesExtension

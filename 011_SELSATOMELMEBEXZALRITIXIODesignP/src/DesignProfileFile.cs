@@ -193,7 +193,13 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignProfile
         /// 入力値を途なにかと関連づけ（参照、引用など）登録します。
         /// </summary>
         [XmlEnum("reference")]
-        Reference
+        Reference,
+
+        // The names the profile editor uses for Reference; kept out of XML.
+        [XmlIgnore]
+        FromValueList = Reference,
+        [XmlIgnore]
+        VARIABLE = Reference,
     }
 
     /// <summary>

@@ -558,6 +558,16 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate
 		ThumbPattern,
 		/// <summary> デフォルトフォント </summary>
 		DefaultFont,
+
+		// Other names used by the editors; each shares its member's value (same GetName ID and
+		// caption).
+		Width = FormSizeWidth,
+		Height = FormSizeHeight,
+		PlaceAbleArea = PrintableAreas,
+		ProhibitArea = UnprintableAreas,
+		SetsumeisyoPattern = ThumbPattern,
+		SampleTextPattern = ThumbPattern,
+		FontName = DefaultFont,
 	}
 
 	/// <summary>
