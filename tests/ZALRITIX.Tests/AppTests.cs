@@ -35,7 +35,7 @@ namespace ZALRITIX.Tests
             }
 
             List<DesignInfo> items = apps.SelectMany(a => a.DesignInfo.Classes).SelectMany(c => c.Infos).ToList();
-            Assert.All(new[] { ControlTypes.Text, ControlTypes.Image, ControlTypes.Color, ControlTypes.ColorAll, ControlTypes.Select, ControlTypes.Font },
+            Assert.All(new[] { ControlTypes.Text, ControlTypes.NUMERIC, ControlTypes.Image, ControlTypes.Color, ControlTypes.ColorAll, ControlTypes.COMBO_BOX, ControlTypes.Select },
                 type => Assert.Contains(items, i => i.ControlType == type));
             Assert.Contains(items, i => i.Type == VariableTypes.Reference);
         }
