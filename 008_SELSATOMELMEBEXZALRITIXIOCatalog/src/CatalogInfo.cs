@@ -167,7 +167,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo
 				{
 					if (string.Compare(item.Key, keyName) == 0)
 					{
-						return item.Value;
+						// An empty value is written as an empty element, which reads back as null.
+						return item.Value ?? string.Empty;
 					}
 				}
 			}

@@ -43,7 +43,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate
 			this.AddVariables(compItem.Variables);
 
 			// The element list is shared with the source CompItem, not copied; it is not written
-			// to XML, so a loaded item has null elements.
+			// to XML, so a loaded item takes it from the item definition in CreateFormItem.
 			this.formElements = compItem.FormElements;
 		}
 
@@ -126,8 +126,15 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate
 			result.Elements = new FormElements();
 
 			result.Elements.Elements = new List<Object>();
-			// Throws when formElements is null, as it is for items read from XML or made by the
-			// default constructor.
+			// Elements are not saved in Design.xml, so an item read from it takes those of the
+			// item definition (comp_item.xml) with the same ID; an item with none has no elements.
+			if (this.formElements == null)
+			{
+				var definitions = CompositionItemFile.Load();
+				var definition = (definitions == null || definitions.Apps == null) ? null
+					: definitions.Apps.Where(a => a.Items != null).SelectMany(a => a.Items).FirstOrDefault(c => c.ID == this.ID);
+				this.formElements = (definition != null) ? definition.FormElements : new List<Object>();
+			}
 			foreach (var element in this.formElements)
 			{
 				Object newItem = null;

@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo;
+using SELSATO.MELMEBEX.ZALRITIX.IO.FormDefinition;
+using SELSATO.MELMEBEX.ZALRITIX.IO.InputFormValidation;
+using SELSATO.MELMEBEX.ZALRITIX.IO.ThumbItem;
+using SELSATO.MELMEBEX.ZALRITIX.Util;
+using Xunit;
+
+namespace ZALRITIX.Tests
+{
+    /// <summary>Writes a definition file into the autocomp folder beside the program for one test.</summary>
+    internal sealed class AutoCompFile : IDisposable
+    {
+        private readonly string path;
+
+        public AutoCompFile(string name, string xml)
+        {
+            path = Path.Combine(FileUtility.GetAutoCompFolderPath(), name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, xml);
+        }
+
+        public void Dispose() { File.Delete(path); }
+    }
+
+    public class CatalogInfoFileTests
+    {
+        [Fact]
+        public void SaveWritesTheCatalogAndLoadReadsItBack()
+        {
+            var info = new CatalogInfo { CatalogID = "C1", DesignName = "桜", Summary1 = "一行目\r\n二行目", IsValid = true };
+            info.ValidStartTime = new DateTime(2024, 4, 1, 9, 0, 0);
+            info.ValidEndTime = new DateTime(2024, 5, 1, 18, 30, 0);
+            info.Icon1DisplayStartTime = new DateTime(2024, 4, 2);
+            info.Icon1DisplayEndTime = new DateTime(2024, 4, 3);
+            info.Icon1 = "001";
+            info.Keywords1.Add("春");
+            info.Keywords1.Add("花見");
+            info.Keywords1.Add("入学");
+            info.Keywords1[1] = "桜";
+            info.Keywords1.RemoveAt(0);
+            info.Keywords2.Add("x");
+            info.Keywords2.Clear();
+
+            string dir = Path.Combine(TestEnvironment.NewFolder(), "export");
+            CatalogInfoFile.Save(new CatalogInfoData { Catalogs = { info } }, dir);
+            string xml = File.ReadAllText(Path.Combine(dir, CatalogInfoFile.FileName));
+            Assert.Contains("<item key=\"KEYWORDS\">桜$入学</item>", xml);
+            Assert.Contains("<item key=\"DESCRIPTION1\">一行目&lt;BR&gt;二行目</item>", xml);
+            Assert.Contains("<item key=\"ICON1\">0012024040200000020240403000000</item>", xml);
+            Assert.Contains("<item key=\"STATE\">1</item>", xml);
+            Assert.DoesNotContain("ICON2", xml);
+            Assert.DoesNotContain("xmlns", xml);
+
+            CatalogInfo loaded = CatalogInfoFile.Load(dir).Catalogs.Single();
+            Assert.Equal("C1", loaded.CatalogID);
+            Assert.Equal("桜", loaded.DesignName);
+            Assert.Equal("一行目\r\n二行目", loaded.Summary1);
+            Assert.Equal(new object[] { "桜", "入学" }, loaded.Keywords1.ToArray());
+            Assert.Empty(loaded.Keywords2);
+            Assert.Equal(new DateTime(2024, 5, 1, 18, 30, 0), loaded.ValidEndTime);
+            Assert.Equal("001", loaded.Icon1);
+            Assert.Equal(new DateTime(2024, 4, 3), loaded.Icon1DisplayEndTime);
+            Assert.True(loaded.IsValid);
+        }
+
+        [Fact]
+        public void ReadingKeywordsDoesNotMarkTheCatalogChanged()
+        {
+            var info = new CatalogInfo();
+            info.Keywords1.Add("a");
+            info.Keywords1.Add("b");
+            int changes = 0;
+            info.DataChanged += (s, e) => changes++;
+
+            Assert.Equal(2, info.Keywords1.Count);
+            Assert.Equal(0, changes);
+            info.Keywords1.Add("c");
+            Assert.Equal(1, changes);
+        }
+    }
+
+    public class FormDefinitionTests
+    {
+        internal static SecondClass Category()
+        {
+            var item = new FormItem();
+            item.Caption.Value = "お名前";
+            item.Elements.Elements.Add(new TextElement { Name = "N1#name", FormLink = "NAME", MaxLength = 20 });
+            item.Elements.Elements.Add(new SelectElement { Name = "N1#kind", Choices = { new ElementChoice { ID = "1", Caption = "個人" } } });
+            item.Elements.Elements.Add(new RadioButtonElement { Name = "N1#sex", FormLink = "SEX", UICaption = "性別" });
+            item.Elements.Elements.Add(new CheckBoxElement { Name = "N1#ok" });
+            item.Elements.Elements.Add(new ZipButtonElement { Label = "住所検索" });
+            var third = new ThirdClass { Caption = "詳細" };
+            third.Items.Add(FormItem.DeepClone(item));
+            var second = new SecondClass { Caption = "基本" };
+            second.Items.Add(item);
+            second.Classes.Add(third);
+            return second;
+        }
+
+        [Fact]
+        public void CategoriesWithItemsAreDeepCopied()
+        {
+            var first = new FirstClass { Caption = "入力" };
+            first.Classes.Add(Category());
+
+            FirstClass copy = FirstClass.DeepClone(first);
+            SecondClass second = copy.Classes.Single();
+            Assert.Equal("基本", second.Caption);
+            FormItem item = second.Classes.Single().Items.Single();
+            Assert.Equal("お名前", item.Caption.Value);
+            Assert.Equal("個人", ((SelectElement)item.Elements.Elements[1]).Choices.Single().Caption);
+            Assert.Equal("性別", ((RadioButtonElement)item.Elements.Elements[2]).GetDisplayName());
+            Assert.NotSame(first.Classes[0].Items[0], second.Items[0]);
+
+            ThirdClass third = ThirdClass.DeepClone(first.Classes[0].Classes[0]);
+            Assert.Equal("N1#name", ((TextElement)third.Items[0].Elements.Elements[0]).Name);
+            Assert.Equal(5, SecondClass.DeepClone(first.Classes[0]).Items[0].Elements.Elements.Count);
+        }
+
+        [Fact]
+        public void ConvertingACategoryKeepsItsCaptionItemsAndSubcategories()
+        {
+            SecondClass second = Category();
+            FirstClass first = FirstClass.ConvertClass(second);
+            Assert.Equal("基本", first.Caption);
+            Assert.Equal("詳細", first.Classes.Single().Caption);
+            Assert.Single(first.Classes.Single().Items);
+
+            var definition = new FormDefinitionData();
+            definition.FirstClasses.Add(first);
+            Assert.True(definition.ContainsCompItemElement("N1"));
+            Assert.False(definition.ContainsCompItemElement("N2"));
+        }
+    }
+
+    public class AutoCompDefinitionTests
+    {
+        [Fact]
+        public void InputFormValidationFileLoadsTheRules()
+        {
+            using (new AutoCompFile("form-validation.xml",
+                "<validations><validation id=\"tel\" caption=\"電話番号\" checkvalue=\"true\"><var/><var/></validation><validation id=\"req\" caption=\"必須\"/></validations>"))
+            {
+                InputFormValidationData data = InputFormValidationFile.Load();
+                Assert.Equal(new[] { "tel", "req" }, data.Validations.Select(v => v.ID));
+                Assert.True(data.Validations[0].CanEditValue);
+                Assert.Equal(2, data.Validations[0].Arguments.Count);
+                Assert.Empty(data.Validations[1].Arguments);
+            }
+            Assert.Null(InputFormValidationFile.Load());
+        }
+
+        [Fact]
+        public void ThumbItemFileLoadsTheServices()
+        {
+            using (new AutoCompFile("thumb_item.xml",
+                "<thumb-item><app name=\"年賀状\"><item form-link=\"NAME\" caption=\"氏名\"/><item form-link=\"ADDR\" caption=\"住所\"/></app></thumb-item>"))
+            {
+                ThumbItemApp app = ThumbItemFile.Load().Apps.Single();
+                Assert.Equal("年賀状", app.Name);
+                Assert.Equal(new[] { "NAME", "ADDR" }, app.Items.Select(i => i.FromLink));
+                Assert.Equal("住所", app.Items[1].Caption);
+            }
+            Assert.Throws<FileNotFoundException>(() => ThumbItemFile.Load());
+        }
+    }
+}
