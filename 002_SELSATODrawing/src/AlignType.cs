@@ -44,5 +44,25 @@ namespace SELSATO.Drawing
         /// 上下等间距
         /// </summary>
         TopBottomEqualSpace,
+
+        /// <summary>
+        /// 左右中央揃え（LeftRightCenter と同じ値）
+        /// </summary>
+        HorizontalCenter = LeftRightCenter,
+
+        /// <summary>
+        /// 上下中央揃え（TopBottomCenter と同じ値）
+        /// </summary>
+        VertialCenter = TopBottomCenter,
+
+        /// <summary>
+        /// 左右等間隔（LeftRightEqualSpace と同じ値）
+        /// </summary>
+        HorizontalEqualSpace = LeftRightEqualSpace,
+
+        /// <summary>
+        /// 上下等間隔（TopBottomEqualSpace と同じ値）
+        /// </summary>
+        VerticalEqualSpace = TopBottomEqualSpace,
     }
 }

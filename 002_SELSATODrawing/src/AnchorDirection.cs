@@ -14,6 +14,10 @@ namespace SELSATO.Drawing
         /// </summary>
         Move = 1,
         /// <summary>
+        /// 移動（Move と同じ値）。
+        /// </summary>
+        Middle = Move,
+        /// <summary>
         /// 左上角描点。
         /// </summary>
         LeftTop = 2,

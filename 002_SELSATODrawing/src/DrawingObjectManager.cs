@@ -1537,7 +1537,7 @@ namespace SELSATO.Drawing
             {
                 if (group.Objects.First().IsSelected == false)
                 {
-                    break;
+                    continue;
                 }
 
                 IEnumerable<Anchor> anchor

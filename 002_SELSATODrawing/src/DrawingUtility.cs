@@ -120,7 +120,7 @@ namespace SELSATO.Drawing
         /// <param name="pix">象素</param>
         /// <param name="dpi">dpi</param>
         /// <returns>毫米</returns>
-        public static decimal PixToMM(float pix, float dpi)
+        public static decimal PixToMM(this float pix, float dpi)
         {
             // Inverse of MMToPix, e.g. 96 px at 96 dpi gives 25.40 mm. A dpi of zero throws on the
             // decimal division.
@@ -144,7 +144,7 @@ namespace SELSATO.Drawing
         /// <param name="pix">象素</param>
         /// <param name="dpi">dpi</param>
         /// <returns>毫米</returns>
-        public static decimal MPixToMM(decimal pix, float dpi)
+        public static decimal MPixToMM(this decimal pix, float dpi)
         {
             return Math.Round(pix / (decimal)dpi * INCH_TO_MM, 2, MidpointRounding.AwayFromZero);
         }
@@ -165,7 +165,7 @@ namespace SELSATO.Drawing
         /// </summary>
         /// <param name="value">值</param>
         /// <returns>保留两位小数的浮点值</returns>
-        public static float DecimalToFloat(decimal value)
+        public static float DecimalToFloat(this decimal value)
         {
             // Rounds away from zero at two places, e.g. 1.005 gives 1.01, before the narrowing
             // cast.
