@@ -318,7 +318,7 @@ namespace DesignProfileEditor {
             ClearGridView();
 
             // JIGMYアプリファイルの設計情報セクションから、指定項目の情報を抽出する
-            InfoClass infoClass = form1.SelectedApp.DesignInfo.GetClass(classID);
+            SELSATO.MELMEBEX.ZALRITIX.IO.MELMEBEXApp.InfoClass infoClass = form1.SelectedApp.DesignInfo.GetClass(classID);
             // form1 and profiledesigninfo must be set before this call.
             appDesignInfo = infoClass.GetDesignInfo(designInfoID);
 
@@ -526,9 +526,9 @@ namespace DesignProfileEditor {
 
             // 値リストを追加してビューを更新、ビューが列データにむけて
             // 適した表示になるので、あえて値の変換が必要ない
-            foreach (string value in values) {
-                // Rows.Add raises no CellValueChanged for these initial values, so values stays
-                // unchanged.
+            // A copy is enumerated: Mono's Rows.Add raises CellValueChanged, which writes the same
+            // value back into values.
+            foreach (string value in values.ToList()) {
                 Rows.Add(new[] { value });
             }
         }

@@ -7,7 +7,7 @@ using SELSATO.MELMEBEX.ZALRITIX.IO.MELMEBEXApp;
 using SELSATO.MELMEBEX.ZALRITIX.Util;
 using SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate;
 using SELSATO.MELMEBEX.ZALRITIX.IO.Common;
-using SELSATO.MELMEBEX.ZALRITIX.IO.Log;
+using SELSATO.MELMEBEX.ZALRITIX.Log;
 using InfoClass = SELSATO.MELMEBEX.ZALRITIX.IO.DesignProfile.InfoClass;
 using DesignInfo = SELSATO.MELMEBEX.ZALRITIX.IO.DesignProfile.DesignInfo;
 
@@ -97,6 +97,24 @@ namespace SELSATO.MELMEBEX.ZALRITIX
             }
         }
 
+        /// <summary>
+        /// プロファイルリストでの位置（選択中の種別のプロファイルだけの位置）から、全プロファイルでの位置を取得する
+        /// </summary>
+        /// <param name="listIndex">プロファイルリストでの位置</param>
+        /// <returns>designProfileData.Profiles での位置。見つからない場合は -1。</returns>
+        private int GetProfileIndex(int listIndex)
+        {
+            int count = -1;
+            for (int i = 0; i < designProfileData.Profiles.Count; i++)
+            {
+                if (designProfileData.Profiles[i].AppID == SelectApp.ID && ++count == listIndex)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
         //プロファイル追加メソッド
         private void AddInfoDataButton_Click(object sender, EventArgs e)
         {
@@ -142,7 +160,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
         //プロファイル編集メソッド
         private void EditInfoDataButton_Click(object sender, EventArgs e)
         {
-            int SelectedIndex = ProfileList.SelectedIndex;
+            int SelectedIndex = GetProfileIndex(ProfileList.SelectedIndex);
             SelectItem = designProfileData.Profiles[SelectedIndex];
 
 
@@ -168,7 +186,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
         //プロファイル削除メソッド
         private void DeleteInfoDataButton_Click(object sender, EventArgs e)
         {
-            int SelectedIndex = ProfileList.SelectedIndex;
+            int SelectedIndex = GetProfileIndex(ProfileList.SelectedIndex);
             SelectItem = designProfileData.Profiles[SelectedIndex];
 
             // Button2 (No) is the default, so pressing Enter does not delete.
@@ -191,16 +209,18 @@ namespace SELSATO.MELMEBEX.ZALRITIX
             // change.
             Pedit = true;
             LimitClass();
-            int SelectedIndex = ProfileList.SelectedIndex;
+            int SelectedIndex = GetProfileIndex(ProfileList.SelectedIndex);
+            // 同じ種別で１つ上のプロファイルの位置
+            int TargetIndex = GetProfileIndex(ProfileList.SelectedIndex - 1);
 
             SelectItem = designProfileData.Profiles[SelectedIndex];
 
             designProfileData.Profiles.Remove(SelectItem);
             RemoveItem = SelectItem;
-            // Needs SelectedIndex of at least 1, which LimitClass and LimitMenuClass enforce. For
-            // [A,B,C] with C at index 2: after Remove the list is [A,B], and Insert at 1 gives
-            // [A,C,B].
-            designProfileData.Profiles.Insert(SelectedIndex - 1, RemoveItem);
+            // Needs a list position of at least 1, which LimitClass and LimitMenuClass enforce.
+            // For [A1,B1,A2] with A2 selected: after Remove the list is [A1,B1], and Insert at the
+            // position of A1 gives [A2,A1,B1].
+            designProfileData.Profiles.Insert(TargetIndex, RemoveItem);
 
             CreateProfileList();
 
@@ -213,14 +233,16 @@ namespace SELSATO.MELMEBEX.ZALRITIX
             Pedit = true;
             LimitClass();
 
-            int SelectedIndex = ProfileList.SelectedIndex;
+            int SelectedIndex = GetProfileIndex(ProfileList.SelectedIndex);
+            // 同じ種別で１つ下のプロファイルの位置
+            int TargetIndex = GetProfileIndex(ProfileList.SelectedIndex + 1);
             SelectItem = designProfileData.Profiles[SelectedIndex];
 
             designProfileData.Profiles.Remove(SelectItem);
             RemoveItem = SelectItem;
-            // Needs SelectedIndex of at most Count-2. For [A,B,C] with A at index 0: after Remove
-            // the list is [B,C], and Insert at 1 gives [B,A,C].
-            designProfileData.Profiles.Insert(SelectedIndex + 1, RemoveItem);
+            // Needs a list position of at most Count-2. For [A1,B1,A2] with A1 selected: after
+            // Remove the list is [B1,A2], and Insert at A2's former position gives [B1,A2,A1].
+            designProfileData.Profiles.Insert(TargetIndex, RemoveItem);
 
             CreateProfileList();
 
