@@ -195,8 +195,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CompositionItem
                     width = CompositionItemData.DefaultSize;
                 }
 
-                // Height is passed first and width second.
-                return new Drawing::SizeM(height, width);
+                return new Drawing::SizeM(width, height);
             }
         }
 

@@ -10,27 +10,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.FormDefinition
 	[System.SerializableAttribute()]
 	public class SecondClass : FormClassBase
 	{
-		private List<ThirdClass> classes = new List<ThirdClass>();
 		private List<FormItem> items = new List<FormItem>();
-
-		/// <summary>
-		/// 小分類のリスト
-		/// </summary>
-		[XmlElement("third-class")]
-		public List<ThirdClass> Classes
-		{
-			get
-			{
-				return classes;
-			}
-			set
-			{
-				if (classes != value)
-				{
-					classes = value;
-				}
-			}
-		}
+		private List<ThirdClass> classes = new List<ThirdClass>();
 
 		/// <summary>
 		/// 入力フォームアイテムのリスト
@@ -47,6 +28,25 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.FormDefinition
 				if (items != value)
 				{
 					items = value;
+				}
+			}
+		}
+
+		/// <summary>
+		/// 小分類のリスト
+		/// </summary>
+		[XmlElement("third-class")]
+		public List<ThirdClass> Classes
+		{
+			get
+			{
+				return classes;
+			}
+			set
+			{
+				if (classes != value)
+				{
+					classes = value;
 				}
 			}
 		}

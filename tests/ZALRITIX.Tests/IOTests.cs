@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo;
+using SELSATO.MELMEBEX.ZALRITIX.IO.Common;
+using SELSATO.MELMEBEX.ZALRITIX.IO.CompositionItem;
+using SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate;
 using SELSATO.MELMEBEX.ZALRITIX.IO.FormDefinition;
 using SELSATO.MELMEBEX.ZALRITIX.IO.InputFormValidation;
 using SELSATO.MELMEBEX.ZALRITIX.IO.ThumbItem;
@@ -167,6 +170,102 @@ namespace ZALRITIX.Tests
                 Assert.Equal("住所", app.Items[1].Caption);
             }
             Assert.Throws<FileNotFoundException>(() => ThumbItemFile.Load());
+        }
+    }
+
+    public class CompositionItemTests
+    {
+        internal const string CompItemXml =
+            "<compitem><app id=\"A\"><item id=\"N1\" name=\"名前\" rule=\"text\"><thumb>n1.png</thumb><varlist>" +
+            "<var id=\"Width\" caption=\"幅\" type=\"length\" controlType=\"numeric\" default=\"40\" selectType=\"direct\"/>" +
+            "<var id=\"Height\" caption=\"高さ\" type=\"length\" controlType=\"numeric\" default=\"15\"/>" +
+            "<var id=\"Font\" caption=\"書体\" type=\"font\" controlType=\"font\" selectType=\"design\"/>" +
+            "<var id=\"Kind\" caption=\"種類\" type=\"string\" controlType=\"combobox\" selectType=\"form\" default=\"1\"><option id=\"1\">個人</option></var>" +
+            "</varlist><form><text name=\"name\" form-link=\"NAME\"/><radio name=\"sex\" form-link=\"SEX\"/><checkbox name=\"ok\"/><zipbutton label=\"検索\"/><pre/></form></item></app>" +
+            "<app id=\"B\"><item id=\"B1\" name=\"B\" rule=\"text\"/></app><app id=\"Common\"><item id=\"C1\" name=\"共通\" rule=\"text\"/></app></compitem>";
+
+        [Fact]
+        public void GetItemsGivesTheAppItemsAndTheCommonOnes()
+        {
+            using (new AutoCompFile("comp_item.xml", CompItemXml))
+            {
+                List<CompItem> items = CompositionItemFile.Load().GetItems("A");
+                Assert.Equal(new[] { "N1", "C1" }, items.Select(i => i.ID));
+                CompItem item = items[0];
+                Assert.Equal(40m, item.DefaultSize.Width);
+                Assert.Equal(15m, item.DefaultSize.Height);
+                Assert.Equal(ControlTypes.COMBO_BOX, item.Variables[3].ControlType);
+                Assert.Equal(SelectTypes.Form, item.Variables[3].SelectType);
+                Assert.Equal("個人", item.Variables[3].Choices[0].DisplayMember);
+                Assert.Equal(new[] { typeof(TextElement), typeof(RadioButtonElement), typeof(CheckBoxElement), typeof(ZipButtonElement), typeof(HTMLElement) },
+                    item.FormElements.Select(e => e.GetType()));
+            }
+            Assert.Null(CompositionItemFile.Load());
+        }
+    }
+
+    public class DesignTemplateFileTests
+    {
+        [Fact]
+        public void SaveAndLoadKeepBlocksExtendedDataAndForm()
+        {
+            DesignTemplateData data = new DesignTemplateData { IsAutoComp = true, ScriptCode = "if (a < b) {}" };
+            using (new AutoCompFile("comp_item.xml", CompositionItemTests.CompItemXml))
+            {
+                data.AddCompositionItem(CompositionItemFile.Load().GetItems("A")[0]);
+            }
+            var image = new TemplateItem { ID = "Image", Caption = "Image", Rule = TemplateInfo.TemplateImageRuleName };
+            image.Variables.Add(new TemplateItemVariable { ID = VariableID.File.GetName(), Type = VariableTypes.Str, Value = "a.png" });
+            data.FormSettingTemplateItems = new TemplateItems { Items = { image } };
+            data.ExtendedDatas.Add(new ExtendedData { ID = InfoClassID.TemplateInfo.GetName(), Caption = "基本",
+                Variables = { new ExtendedDataVariable { ID = DesignInfoID.Width.GetName(), Type = VariableTypes.Number, Value = "100" } } });
+            var first = new FirstClass { Caption = "入力" };
+            first.Classes.Add(FormDefinitionTests.Category());
+            data.TemplateForm.FirstClasses.Add(first);
+            data.TemplateForm.Validator = "check();";
+            data.TemplateForm.Caution = "注意";
+
+            string dir = TestEnvironment.NewFolder(), again = TestEnvironment.NewFolder();
+            DesignTemplateFile.Save(data, dir);
+            DesignTemplateData loaded = DesignTemplateFile.Load(dir);
+            DesignTemplateFile.Save(loaded, again);
+            string xml = File.ReadAllText(Path.Combine(dir, DesignTemplateFile.FileName));
+            Assert.Equal(xml, File.ReadAllText(Path.Combine(again, DesignTemplateFile.FileName)));
+
+            Assert.Contains("<var id=\"Width\" type=\"length\">40</var>", xml);
+            Assert.Contains("<var id=\"Kind\" type=\"reference\">1</var>", xml);
+            Assert.Contains("<var id=\"FileName\" type=\"string\">a.png</var>", xml);
+            Assert.Contains("<item id=\"Width\" caption=\"\" type=\"number\">100</item>", xml);
+            Assert.Equal("if (a < b) {}", loaded.ScriptCode);
+            Assert.Equal("40", loaded.CompItemTemplateItems.Items[0].GetVariableValue("Width"));
+            Assert.Equal("100", loaded.GetExtendedData("TemplateInfo").GetVariableValue("Width"));
+            FormDefinitionData form = loaded.TemplateForm;
+            Assert.Equal("注意", form.Caution);
+            FormItem item = form.FirstClasses[0].Classes[0].Classes[0].Items[0];
+            Assert.Equal("お名前", item.Caption.Value);
+            Assert.IsType<RadioButtonElement>(item.Elements.Elements[2]);
+            Assert.Equal("個人", ((SelectElement)item.Elements.Elements[1]).Choices[0].Caption);
+        }
+
+        [Fact]
+        public void CreateFormItemGivesTheItemElementsUnderItsID()
+        {
+            using (new AutoCompFile("comp_item.xml", CompositionItemTests.CompItemXml))
+            {
+                var data = new DesignTemplateData();
+                TemplateItem placed = data.AddCompositionItem(CompositionItemFile.Load().GetItems("A")[0]);
+                data.FormSettingTemplateItems = new TemplateItems();
+                string dir = TestEnvironment.NewFolder();
+                DesignTemplateFile.Save(data, dir);
+                TemplateItem loaded = DesignTemplateFile.Load(dir).CompItemTemplateItems.Items[0];
+
+                foreach (TemplateItem item in new[] { TemplateItem.DeepClone(placed), loaded })
+                {
+                    FormItem formItem = item.CreateFormItem();
+                    Assert.Equal("名前", formItem.Caption.Value);
+                    Assert.Equal(new[] { "N1#name", "N1#sex", "N1#ok" }, formItem.Elements.Elements.Select(e => (string)((dynamic)e).Name));
+                }
+            }
         }
     }
 }
