@@ -23,9 +23,9 @@ namespace PreviewService
     {
         public const string PreviewPath = "/jasmine/lilac2/sm/TemplatePreview";
 
-        /// <summary>The request's long-edge and border fields (the client's Lilac.Param properties).</summary>
-        public const string LongEdgeField = "LongEdgeSize";
-        public const string BorderField = "AddBorder";
+        /// <summary>The long edge (px) and border fields: the properties of the client's Lilac.Param.</summary>
+        public const string LongEdgeField = "param1";
+        public const string BorderField = "param2";
 
         public static void Main(string[] args)
         {
