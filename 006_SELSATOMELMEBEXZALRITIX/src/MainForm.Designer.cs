@@ -279,7 +279,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 						}
 
 						// 名前を付けて保存
-						if (!SaveAsEventProc())
+						if (!SaveAsEventProc(activeForm))
 						{
 							return false;
 						}
@@ -783,7 +783,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 		{
 			JLogger.Logging(JLogger.LogLevel.Info, sender.ToString());
 
-			var designForm = ActiveMdiChild as DesignForm;
+			// 保存の確認から呼ばれた場合は、そのフォームを保存する
+			var designForm = (sender as DesignForm) ?? (ActiveMdiChild as DesignForm);
 
 			// 印刷可能領域のチェック不合格の場合
 			if (!CheckPrintableArea(designForm.DesignFormData))
@@ -797,12 +798,11 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 		/// <summary>
 		/// 名前を付けて保存の処理
 		/// </summary>
+		/// <param name="designForm">保存する MDI 子フォーム。</param>
 		/// <returns>上書き保存→真、キャンセル→偽。</returns>
-		private bool SaveAsEventProc()
+		private bool SaveAsEventProc(DesignForm designForm)
 		{
 			bool result = false;
-
-			var designForm = ActiveMdiChild as DesignForm;
 			var appDirPath = Path.Combine(Setting.Common.SaveDirectoryPath, designForm.DesignFormData.App.Caption);
 			var designDirPath = string.Empty;
 			if (!designForm.DesignFormData.ExistsAppFolder())
@@ -871,7 +871,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 			}
 
 			// 名前を付けて保存の処理
-			SaveAsEventProc();
+			SaveAsEventProc(designForm);
 		}
 
 		/// <summary>
