@@ -683,7 +683,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.CatalogManageInfo
             {
                 SetKeywords1Binding();
             }
-            else if (Keywords2TabPage.Equals(Keywords2TabPage))
+            else if (Keywords.SelectedTab.Equals(Keywords2TabPage))
             {
                 SetKeywords2Binding();
             }

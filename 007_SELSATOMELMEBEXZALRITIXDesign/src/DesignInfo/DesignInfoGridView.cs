@@ -385,7 +385,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo
             // events that OnCellValueChanged handles.
             Rows.Clear();
 
-            foreach (var v in values)
+            // A copy is enumerated: Mono's Rows.Add raises CellValueChanged, which writes the same
+            // value back into values.
+            foreach (var v in values.ToList())
             {
                 Rows.Add(v);
             }

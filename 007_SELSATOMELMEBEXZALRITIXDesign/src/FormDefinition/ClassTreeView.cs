@@ -671,6 +671,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
                     // The node now maps to the converted object, but sourceObject still holds the
                     // original one, so the removal below uses sourceObject.
                     ctManager.SetClass(sourceNode, fc);
+                    templateForm.FirstClasses.Add(fc);
                     // 元の中分類から削除
                     (ctManager.GetClass(sourceNode.Parent) as SecondClass).Classes.Remove(sourceObject as ThirdClass);
                 }
