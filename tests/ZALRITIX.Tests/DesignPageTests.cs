@@ -123,8 +123,8 @@ namespace ZALRITIX.Tests
             select.Choices.Add(new ElementChoice { ID = "1", Caption = "一" });
             second.Items[0].Elements.Elements.Add(new TextElement { Name = "T1#name" });
             second.Items[0].Elements.Elements.Add(select);
-            var third = new ThirdClass { Caption = "かな" };
-            second.Classes.Add(third);
+            second.Classes.Add(new ThirdClass { Caption = "かな" });
+            second.Classes.Add(new ThirdClass { Caption = "ローマ字" });
             var first = new FirstClass { Caption = "基本" };
             first.Classes.Add(second);
             form.FirstClasses.Add(first);
@@ -176,17 +176,22 @@ namespace ZALRITIX.Tests
                 // A third-level category without items dropped on the root becomes first-level.
                 Drop(tree, Node(tree, "かな"), tree.Nodes[0]);
                 Assert.Equal(new[] { "基本", "連絡先", "かな" }, template.FirstClasses.Select(c => c.Caption));
-                Assert.Empty(template.FirstClasses[0].Classes[0].Classes);
-                // A second-level category moves to another first-level one.
-                Drop(tree, Node(tree, "会社"), Node(tree, "連絡先"));
-                Assert.Equal("会社", template.FirstClasses[1].Classes.Single().Caption);
+                Assert.Equal("ローマ字", template.FirstClasses[0].Classes[0].Classes.Single().Caption);
+                // A second-level one dropped on the root keeps its sub-categories, now second-level.
+                Drop(tree, Node(tree, "ローマ字"), Node(tree, "会社"));
+                Drop(tree, Node(tree, "会社"), tree.Nodes[0]);
+                FirstClass company = template.FirstClasses.Last();
+                Assert.Equal("会社", company.Caption);
                 Assert.Single(template.FirstClasses[0].Classes);
+                tree.SelectedNode = Node(tree, "ローマ字");
+                WhenShownOK<AddEditClassForm>("CaptionTextBox", "英字");
+                tree.ExecutedEditClass();
+                Assert.Equal("英字", company.Classes.Single().Caption);
 
-                tree.SelectedNode = Node(tree, "会社");
                 WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
                 tree.ExecutedDeleteClass();
-                Assert.Empty(template.FirstClasses[1].Classes);
-                Assert.DoesNotContain(Node(tree, "連絡先").Nodes.Cast<TreeNode>(), n => n.Text == "会社");
+                Assert.Empty(company.Classes);
+                Assert.Empty(Node(tree, "会社").Nodes);
             }
         }
 

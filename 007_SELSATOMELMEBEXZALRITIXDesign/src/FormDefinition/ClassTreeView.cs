@@ -703,6 +703,11 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
                     // 中分類→大分類に変換
                     FirstClass fc = FirstClass.ConvertClass(sourceObject as SecondClass);
                     ctManager.SetClass(sourceNode, fc);
+                    // 小分類は中分類に変換されたので、子ノードも変換後の中分類に対応させる
+                    for (int i = 0; i < sourceNode.Nodes.Count; i++)
+                    {
+                        ctManager.SetClass(sourceNode.Nodes[i], fc.Classes[i]);
+                    }
                     templateForm.FirstClasses.Add(fc);
                     // 元の大分類から削除
                     (ctManager.GetClass(sourceNode.Parent) as FirstClass).Classes.Remove(sourceObject as SecondClass);
