@@ -478,7 +478,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
                 return false;
             }
 
-            IEnumerable<DesignInfo> infos = null;
+            IEnumerable<IO.MELMEBEXApp.DesignInfo> infos = null;
             // インフォメーションクラスを展開
             foreach (InfoClass infoClass in this.designFormData.App.DesignInfo.Classes)
             {
@@ -505,7 +505,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
             this.designTable.Columns.Add("Display", typeof(string));
             this.designTable.Columns.Add("Value", typeof(string));
 
-            foreach (DesignInfo info in infos)
+            foreach (IO.MELMEBEXApp.DesignInfo info in infos)
             {
                 // The caption is displayed, and the information ID is what is stored as the
                 // template value.
