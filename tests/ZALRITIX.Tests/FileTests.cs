@@ -72,28 +72,38 @@ namespace ZALRITIX.Tests
         [Fact]
         public void LoadMergesProfileFilesAndSaveWritesThemBack()
         {
+            // The shipped profiles are set aside while the test uses the folder, then put back.
             string folder = FileUtility.GetDesignProfilePath();
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Directory.CreateDirectory(folder);
-            Assert.Throws<FileNotFoundException>(() => DesignProfileFile.Load());
+            string shipped = folder + ".shipped";
+            if (Directory.Exists(folder)) Directory.Move(folder, shipped);
+            try
+            {
+                Directory.CreateDirectory(folder);
+                Assert.Throws<FileNotFoundException>(() => DesignProfileFile.Load());
 
-            File.WriteAllText(Path.Combine(folder, "design_profile_a.xml"), FirstFile);
-            File.WriteAllText(Path.Combine(folder, "design_profile_b.xml"), SecondFile);
-            File.WriteAllText(Path.Combine(folder, "other.xml"), "not a profile");
+                File.WriteAllText(Path.Combine(folder, "design_profile_a.xml"), FirstFile);
+                File.WriteAllText(Path.Combine(folder, "design_profile_b.xml"), SecondFile);
+                File.WriteAllText(Path.Combine(folder, "other.xml"), "not a profile");
 
-            DesignProfileData data = DesignProfileFile.Load();
-            Assert.Equal(2, data.Profiles.Count);
-            DesignProfile merged = data.GetProfile("P1");
-            Assert.Equal(new[] { "PreviewInfo", "TemplateInfo" }, merged.Classes.Select(c => c.ID).OrderBy(id => id));
-            Assert.Equal(100m, merged.GetDesignInfoValueOfTypeDecimal("TemplateInfo", "Width"));
-            Assert.Equal(InputTypes.Reference, merged.GetClass("PreviewInfo").GetDesignInfo("Back").InputType);
+                DesignProfileData data = DesignProfileFile.Load();
+                Assert.Equal(2, data.Profiles.Count);
+                DesignProfile merged = data.GetProfile("P1");
+                Assert.Equal(new[] { "PreviewInfo", "TemplateInfo" }, merged.Classes.Select(c => c.ID).OrderBy(id => id));
+                Assert.Equal(100m, merged.GetDesignInfoValueOfTypeDecimal("TemplateInfo", "Width"));
+                Assert.Equal(InputTypes.Reference, merged.GetClass("PreviewInfo").GetDesignInfo("Back").InputType);
 
-            string saved = Path.Combine(TestEnvironment.NewFolder(), "saved.xml");
-            DesignProfileFile.Save(data, saved);
-            Assert.DoesNotContain("xmlns", File.ReadAllText(saved));
-            DesignProfileData reloaded = DesignProfileFile.Load(saved);
-            Assert.Equal("x;y", reloaded.GetProfile("P1").GetClass("PreviewInfo").GetDesignInfo("Back").Value);
-            Assert.Null(DesignProfileFile.Load(Path.Combine(folder, "missing.xml")));
+                string saved = Path.Combine(TestEnvironment.NewFolder(), "saved.xml");
+                DesignProfileFile.Save(data, saved);
+                Assert.DoesNotContain("xmlns", File.ReadAllText(saved));
+                DesignProfileData reloaded = DesignProfileFile.Load(saved);
+                Assert.Equal("x;y", reloaded.GetProfile("P1").GetClass("PreviewInfo").GetDesignInfo("Back").Value);
+                Assert.Null(DesignProfileFile.Load(Path.Combine(folder, "missing.xml")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                if (Directory.Exists(shipped)) Directory.Move(shipped, folder);
+            }
         }
     }
 
