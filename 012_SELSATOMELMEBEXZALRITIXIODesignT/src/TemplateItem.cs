@@ -126,13 +126,16 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate
 			result.Elements = new FormElements();
 
 			result.Elements.Elements = new List<Object>();
-			// Elements are not saved in Design.xml, so an item read from it takes those of the
-			// item definition (comp_item.xml) with the same ID; an item with none has no elements.
+			// Elements are not saved in Design.xml, so an item read from it takes those of its item
+			// definition (comp_item.xml): the same rule, and the longest ID that the placed ID (the
+			// definition's ID plus a number) starts with; an item with none has no elements.
 			if (this.formElements == null)
 			{
 				var definitions = CompositionItemFile.Load();
 				var definition = (definitions == null || definitions.Apps == null) ? null
-					: definitions.Apps.Where(a => a.Items != null).SelectMany(a => a.Items).FirstOrDefault(c => c.ID == this.ID);
+					: definitions.Apps.Where(a => a.Items != null).SelectMany(a => a.Items)
+						.Where(c => c.Rule == this.Rule && this.ID.StartsWith(c.ID, StringComparison.Ordinal))
+						.OrderByDescending(c => c.ID.Length).FirstOrDefault();
 				this.formElements = (definition != null) ? definition.FormElements : new List<Object>();
 			}
 			foreach (var element in this.formElements)

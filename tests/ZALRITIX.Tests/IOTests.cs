@@ -14,19 +14,26 @@ using Xunit;
 
 namespace ZALRITIX.Tests
 {
-    /// <summary>Writes a definition file into the autocomp folder beside the program for one test.</summary>
+    /// <summary>Writes (or, with null, removes) a definition file in the autocomp folder beside the program for one test, then puts back the shipped one.</summary>
     internal sealed class AutoCompFile : IDisposable
     {
         private readonly string path;
+        private readonly string shipped;
 
         public AutoCompFile(string name, string xml)
         {
             path = Path.Combine(FileUtility.GetAutoCompFolderPath(), name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, xml);
+            shipped = File.Exists(path) ? File.ReadAllText(path) : null;
+            if (xml == null) File.Delete(path);
+            else File.WriteAllText(path, xml);
         }
 
-        public void Dispose() { File.Delete(path); }
+        public void Dispose()
+        {
+            if (shipped == null) File.Delete(path);
+            else File.WriteAllText(path, shipped);
+        }
     }
 
     public class CatalogInfoFileTests
@@ -155,7 +162,7 @@ namespace ZALRITIX.Tests
                 Assert.Equal(2, data.Validations[0].Arguments.Count);
                 Assert.Empty(data.Validations[1].Arguments);
             }
-            Assert.Null(InputFormValidationFile.Load());
+            using (new AutoCompFile("form-validation.xml", null)) Assert.Null(InputFormValidationFile.Load());
         }
 
         [Fact]
@@ -169,7 +176,7 @@ namespace ZALRITIX.Tests
                 Assert.Equal(new[] { "NAME", "ADDR" }, app.Items.Select(i => i.FromLink));
                 Assert.Equal("住所", app.Items[1].Caption);
             }
-            Assert.Throws<FileNotFoundException>(() => ThumbItemFile.Load());
+            using (new AutoCompFile("thumb_item.xml", null)) Assert.Throws<FileNotFoundException>(() => ThumbItemFile.Load());
         }
     }
 
@@ -200,7 +207,7 @@ namespace ZALRITIX.Tests
                 Assert.Equal(new[] { typeof(TextElement), typeof(RadioButtonElement), typeof(CheckBoxElement), typeof(ZipButtonElement), typeof(HTMLElement) },
                     item.FormElements.Select(e => e.GetType()));
             }
-            Assert.Null(CompositionItemFile.Load());
+            using (new AutoCompFile("comp_item.xml", null)) Assert.Null(CompositionItemFile.Load());
         }
     }
 
