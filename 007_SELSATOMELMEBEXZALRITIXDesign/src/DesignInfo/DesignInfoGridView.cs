@@ -381,17 +381,23 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo
 
         private void RefleshRows()
         {
-            // Every change rebuilds all rows from the values list. Clear and Add can raise cell
-            // events that OnCellValueChanged handles.
+            // Every change rebuilds all rows from the values list. Mono's Rows.Add raises
+            // CellValueChanged: OnCellValueChanged ignores it while the rows are rebuilt, so
+            // showing a value neither writes it back nor marks the design edited.
+            refreshingRows = true;
             Rows.Clear();
 
-            // A copy is enumerated: Mono's Rows.Add raises CellValueChanged, which writes the same
-            // value back into values.
             foreach (var v in values.ToList())
             {
                 Rows.Add(v);
             }
+            refreshingRows = false;
         }
+
+        /// <summary>
+        /// 行を作り直している間はtrue
+        /// </summary>
+        private bool refreshingRows;
         #endregion
 
         #region "オーバーライドメソッド"
@@ -438,6 +444,10 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
         {
             base.OnCellValueChanged(e);
+            if (refreshingRows)
+            {
+                return;
+            }
 
             // Copies the edited cell back into the list at the same index, because rows and values
             // share indices.
