@@ -185,15 +185,7 @@ namespace ZALRITIX.Tests
         /// <summary>Answers the next dialog of type T once it shows.</summary>
         public static void WhenShown<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
         {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
-                if (form == null) return;
-                Application.Idle -= idle;
-                answer(form);
-            };
-            Application.Idle += idle;
+            Dialogs.WhenShown(answer, which);
         }
 
         /// <summary>Closes every message box shown until the returned handler is removed from Application.Idle.</summary>
@@ -214,18 +206,7 @@ namespace ZALRITIX.Tests
         /// <summary>Picks a file in the next open-file dialog.</summary>
         public void WhenFileDialogShown(string path)
         {
-            WhenShown<Form>(f =>
-            {
-                var all = new List<Control>();
-                for (var queue = new Queue<Control>(new Control[] { f }); queue.Count > 0;)
-                {
-                    Control c = queue.Dequeue();
-                    all.Add(c);
-                    foreach (Control child in c.Controls) queue.Enqueue(child);
-                }
-                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                all.OfType<Button>().First(b => b.Text.Contains("Open")).PerformClick();
-            }, f => f != Host);
+            WhenShown<Form>(f => Dialogs.Press(f, "Open", path), f => f != Host);
         }
 
         /// <summary>The workspace as painted into a bitmap at 96 dpi.</summary>

@@ -67,15 +67,7 @@ namespace ZALRITIX.Tests
         /// <summary>Answers the next modal window of type T once it is up.</summary>
         private static void WhenShown<T>(Action<T> answer) where T : Form
         {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && f.Modal);
-                if (form == null) return;
-                Application.Idle -= idle;
-                answer(form);
-            };
-            Application.Idle += idle;
+            Dialogs.WhenShown(answer, f => f.Modal);
         }
 
         /// <summary>Types a text into a dialog's text box and closes it with OK.</summary>
@@ -87,18 +79,7 @@ namespace ZALRITIX.Tests
         /// <summary>Presses a button of the next modal window (Mono's common dialogs are forms).</summary>
         private static void WhenShownPress(string button, string comboText = null)
         {
-            WhenShown<Form>(f =>
-            {
-                var all = new List<Control>();
-                for (var queue = new Queue<Control>(new Control[] { f }); queue.Count > 0;)
-                {
-                    Control c = queue.Dequeue();
-                    all.Add(c);
-                    foreach (Control child in c.Controls) queue.Enqueue(child);
-                }
-                if (comboText != null) all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = comboText;
-                all.OfType<Button>().First(b => b.Text.Contains(button)).PerformClick();
-            });
+            WhenShown<Form>(f => Dialogs.Press(f, button, comboText));
         }
 
         /// <summary>Hosts a page in a shown form, as the design window does.</summary>

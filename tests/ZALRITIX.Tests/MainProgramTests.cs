@@ -69,15 +69,7 @@ namespace ZALRITIX.Tests
         /// <summary>Answers the next modal window of type T once it is up.</summary>
         private static void WhenShown<T>(Action<T> answer) where T : Form
         {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
-                if (form == null) return;
-                Application.Idle -= idle;
-                answer(form);
-            };
-            Application.Idle += idle;
+            Dialogs.WhenShown(answer, f => f.Modal);
         }
 
         private static void Click(Form form, string button)

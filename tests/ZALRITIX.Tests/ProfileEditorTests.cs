@@ -37,32 +37,13 @@ namespace ZALRITIX.Tests
         /// <summary>Answers the next modal window of type T once it is up.</summary>
         private static void WhenShown<T>(Action<T> answer) where T : Form
         {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                Application.Idle -= idle;
-                answer(form);
-            };
-            Application.Idle += idle;
+            Dialogs.WhenShown(answer);
         }
 
         /// <summary>Picks a file in the next open-file dialog.</summary>
         private static void WhenFileDialogShown(string path)
         {
-            WhenShown<Form>(f =>
-            {
-                var all = new List<Control>();
-                for (var queue = new Queue<Control>(new Control[] { f }); queue.Count > 0;)
-                {
-                    Control c = queue.Dequeue();
-                    all.Add(c);
-                    foreach (Control child in c.Controls) queue.Enqueue(child);
-                }
-                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                all.OfType<Button>().First(b => b.Text.Contains("Open")).PerformClick();
-            });
+            WhenShown<Form>(f => Dialogs.Press(f, "Open", path));
         }
 
         private static List<string> Listed(ProfileListForm form)

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -29,6 +32,40 @@ namespace ZALRITIX.Tests
         public static string LocalAppData()
         {
             return Path.Combine(Root, "local");
+        }
+    }
+
+    /// <summary>
+    /// Answers the program's modal windows from Application.Idle, once they are up.
+    /// </summary>
+    public static class Dialogs
+    {
+        /// <summary>Answers the newest visible form of type T that passes which.</summary>
+        public static void WhenShown<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && (which == null || which(f)));
+                if (form == null) return;
+                Application.Idle -= idle;
+                answer(form);
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>Presses a button of a window (Mono's common dialogs are forms), first typing a file name if given.</summary>
+        public static void Press(Form form, string button, string fileName = null)
+        {
+            var all = new List<Control>();
+            for (var queue = new Queue<Control>(new Control[] { form }); queue.Count > 0;)
+            {
+                Control c = queue.Dequeue();
+                all.Add(c);
+                foreach (Control child in c.Controls) queue.Enqueue(child);
+            }
+            if (fileName != null) all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+            all.OfType<Button>().First(b => b.Text.Contains(button)).PerformClick();
         }
     }
 }
