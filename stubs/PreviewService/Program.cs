@@ -219,6 +219,8 @@ namespace PreviewService
         private static void Answer(HttpListenerContext context, int status, string contentType, byte[] body)
         {
             context.Response.StatusCode = status;
+            // Each answer closes its connection, so no client keeps one to a server that has since stopped.
+            context.Response.KeepAlive = false;
             context.Response.ContentType = contentType;
             context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);

@@ -481,7 +481,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Thumbnail
                 using (var file = new FileStream(outputFilePath, FileMode.Create))
                 {
                     // ストリームにデータを書き込む
-                     obj.Do(r => file.Write(r, 0, r.Length), 
+                    // The request starts on a pool thread: under Mono the HTTP client's continuations
+                    // would otherwise be posted to the UI thread that Wait blocks, until the timeout.
+                     obj.SubscribeOn(System.Reactive.Concurrency.Scheduler.Default).Do(r => file.Write(r, 0, r.Length), 
                      e => { }, 
                      () => { })
                      .ToTask().Wait();
