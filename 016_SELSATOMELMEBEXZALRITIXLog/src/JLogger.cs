@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Xml.Serialization;
 
 using LogManager;
 using System.Windows.Forms;
@@ -11,20 +12,21 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Log {
             None = 0,
             Summary = 1,
             Description = 2,
-            // The levels below are thresholds, in this order; each spelling of a level shares its value.
+            // The levels below are thresholds, in this order; each spelling of a level shares its value,
+            // and Setting.xml keeps the first one.
             TRACE = 3,
-            Trace = TRACE,
+            [XmlIgnore] Trace = TRACE,
             DEBUG = 4,
-            Debug = DEBUG,
+            [XmlIgnore] Debug = DEBUG,
             INFO = 5,
-            Info = INFO,
-            INFORMATION = INFO,
-            Information = INFO,
+            [XmlIgnore] Info = INFO,
+            [XmlIgnore] INFORMATION = INFO,
+            [XmlIgnore] Information = INFO,
             WARNING = 6,
-            Warning = WARNING,
-            Warn = WARNING,
+            [XmlIgnore] Warning = WARNING,
+            [XmlIgnore] Warn = WARNING,
             ERROR = 7,
-            Error = ERROR,
+            [XmlIgnore] Error = ERROR,
             Fatal = 8,
         }
         /// <summary>
