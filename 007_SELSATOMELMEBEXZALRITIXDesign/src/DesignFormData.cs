@@ -675,10 +675,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design
             {
                 return null;
             }
-            return AllCompositionItems
-                .Where(c => string.Compare(c.Rule, item.Rule) == 0 && item.ID.StartsWith(c.ID, StringComparison.Ordinal))
-                .OrderByDescending(c => c.ID.Length)
-                .FirstOrDefault();
+            return CompItem.FindDefinition(AllCompositionItems, item.Rule, item.ID);
         }
 
         /// <summary>

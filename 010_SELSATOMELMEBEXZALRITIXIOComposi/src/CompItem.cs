@@ -200,6 +200,18 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CompositionItem
         }
 
         /// <summary>
+        /// 配置したアイテムの元の定義を取得します。配置したアイテムのIDは定義のIDに番号を付けたものなので、
+        /// 同じルールで、配置したIDが始まる最も長いIDの定義です。なければnull。
+        /// </summary>
+        public static CompItem FindDefinition(IEnumerable<CompItem> definitions, string rule, string placedID)
+        {
+            return definitions
+                .Where(c => String.Compare(c.Rule, rule) == 0 && placedID.StartsWith(c.ID, StringComparison.Ordinal))
+                .OrderByDescending(c => c.ID.Length)
+                .FirstOrDefault();
+        }
+
+        /// <summary>
         /// Copies through an XML round trip, so only members the serializer writes survive;
         /// anything not exposed as a public read-write member is reset.
         /// </summary>

@@ -133,9 +133,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate
 			{
 				var definitions = CompositionItemFile.Load();
 				var definition = (definitions == null || definitions.Apps == null) ? null
-					: definitions.Apps.Where(a => a.Items != null).SelectMany(a => a.Items)
-						.Where(c => c.Rule == this.Rule && this.ID.StartsWith(c.ID, StringComparison.Ordinal))
-						.OrderByDescending(c => c.ID.Length).FirstOrDefault();
+					: CompItem.FindDefinition(definitions.Apps.Where(a => a.Items != null).SelectMany(a => a.Items), this.Rule, this.ID);
 				this.formElements = (definition != null) ? definition.FormElements : new List<Object>();
 			}
 			foreach (var element in this.formElements)
