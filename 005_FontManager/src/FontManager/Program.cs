@@ -26,16 +26,17 @@ namespace FontManager
         /// </summary>
         private static bool IsSystemFontFolderPath(string fontFilePath)
         {
-            // The expected path is %WINDIR%\Fonts\ plus the file name, for example
-            // C:\Windows\Fonts\foo.ttf; the case-insensitive comparison needs the full path
-            // written in this exact form, so a relative or differently spelled path is skipped.
+            // The expected path is %WINDIR%, Fonts and the file name joined by the system's
+            // separator, for example C:\Windows\Fonts\foo.ttf; the case-insensitive comparison
+            // needs the full path written in this exact form, so a relative or differently
+            // spelled path is skipped.
             string windowsFolderPath = Environment.GetEnvironmentVariable("WINDIR");
             //%WINDIR%が無ければフォントがインストールされているフォルダも無い
             if (windowsFolderPath == null)
             {
                 return false;
             }
-            string expectPath = Path.Combine(windowsFolderPath, @"Fonts\") + Path.GetFileName(fontFilePath);
+            string expectPath = Path.Combine(windowsFolderPath, "Fonts", Path.GetFileName(fontFilePath));
             return (String.Compare(fontFilePath, expectPath, true) == 0);
         }
 
