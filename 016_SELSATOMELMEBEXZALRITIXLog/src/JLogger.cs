@@ -12,8 +12,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Log {
             None = 0,
             Summary = 1,
             Description = 2,
-            // The levels below are thresholds, in this order; each spelling of a level shares its value,
-            // and Setting.xml keeps the first one.
+            // Each spelling of a level below shares its value, and Setting.xml keeps the first one.
             TRACE = 3,
             [XmlIgnore] Trace = TRACE,
             DEBUG = 4,
@@ -78,22 +77,14 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Log {
                     // The host's entry-point class must expose a public static GetLogLevel taking
                     // no arguments; its return is cast to LogLevel, so it must return this enum
                     // (or its int value). Without that method, nothing is written.
-                    LogLevel hostLogLevel = (LogLevel)getLogLevel.Invoke(null, null);
-                    switch (hostLogLevel) {
+                    switch ((LogLevel)getLogLevel.Invoke(null, null)) {
                         case LogLevel.None:
                             return;
                         // At Summary, only Summary entries pass; Description entries are dropped.
-                        // Description writes every entry.
+                        // Any other host level, such as Description, falls through and writes
+                        // every entry.
                         case LogLevel.Summary:
                             if (logLevel != LogLevel.Summary) {
-                                return;
-                            }
-                            break;
-                        case LogLevel.Description:
-                            break;
-                        // Any other host level is a threshold: entries below it are dropped.
-                        default:
-                            if (logLevel < hostLogLevel) {
                                 return;
                             }
                             break;

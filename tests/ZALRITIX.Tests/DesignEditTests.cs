@@ -268,12 +268,19 @@ namespace ZALRITIX.Tests
                 Assert.InRange(resized.Width - moved.Width, 9.5M, 10.5M);
                 Assert.InRange(resized.Height - moved.Height, 4.5M, 5.5M);
 
+                page.Data.IsEdited = false;
                 page.Data.UndoRedoManager.Undo();
                 Assert.Equal(moved, page.Template(item));
+                Assert.True(page.Data.IsEdited);
                 page.Data.UndoRedoManager.Undo();
                 Assert.Equal(placed, page.Template(item));
                 page.Data.UndoRedoManager.Redo();
                 Assert.Equal(moved, page.Template(item));
+
+                // A new action drops what could have been redone.
+                Assert.True(page.Data.UndoRedoManager.CanRedo);
+                page.Drag(70, 45, 75, 50);
+                Assert.False(page.Data.UndoRedoManager.CanRedo);
             }
         }
 

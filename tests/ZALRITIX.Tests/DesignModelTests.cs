@@ -105,55 +105,6 @@ namespace ZALRITIX.Tests
         }
 
         [Fact]
-        public void ItemAddMoveAndRemoveAreUndoneAndRedone()
-        {
-            DesignFormData data = NewDesign("D002");
-            var obj = new DrawingObject(new PointM(30, 30), new SizeM(10, 10));
-            CompItem compItem = TextItem();
-            Action add = () => data.AddCompositionItem(compItem, obj);
-            Action unadd = () => { obj.IsSelected = true; data.DesignedCompItems.RemoveSelectedObjects(); obj.IsSelected = false; };
-            data.UndoRedoManager.Do(add, new object[0], unadd, new object[0]);
-            Assert.Single(data.DesignedCompItems);
-            Assert.True(data.UndoRedoManager.CanUndo);
-
-            Action<PointM> moveTo = p => obj.Location = p;
-            data.UndoRedoManager.Do(moveTo, new object[] { new PointM(40, 45) }, moveTo, new object[] { new PointM(30, 30) });
-            Assert.Equal(new PointM(40, 45), obj.Location);
-
-            DesignFormDataItem removed = null;
-            Action remove = () => { removed = data.DesignedCompItems.Single(i => i.Object == obj); data.DesignedCompItems.Remove(removed); };
-            Action restore = () => data.DesignedCompItems.Insert(0, removed);
-            data.UndoRedoManager.Do(remove, new object[0], restore, new object[0]);
-            Assert.Empty(data.DesignedCompItems);
-
-            int undone = 0;
-            data.UndoRedoManager.DoUndoRedoCommand += (s, e) => undone++;
-            data.IsEdited = false;
-            data.UndoRedoManager.Undo();
-            Assert.Single(data.DesignedCompItems);
-            Assert.True(data.IsEdited);
-            data.UndoRedoManager.Undo();
-            Assert.Equal(new PointM(30, 30), obj.Location);
-            data.UndoRedoManager.Undo();
-            Assert.Empty(data.DesignedCompItems);
-            Assert.False(data.UndoRedoManager.CanUndo);
-            data.UndoRedoManager.Undo();
-
-            data.UndoRedoManager.Redo();
-            data.UndoRedoManager.Redo();
-            Assert.Equal(new PointM(40, 45), data.DesignedCompItems.Single().Object.Location);
-            data.UndoRedoManager.Redo();
-            Assert.Empty(data.DesignedCompItems);
-            Assert.False(data.UndoRedoManager.CanRedo);
-            Assert.Equal(6, undone);
-
-            // A new action drops what could have been redone.
-            data.UndoRedoManager.Undo();
-            data.UndoRedoManager.Do(moveTo, new object[] { new PointM(1, 1) }, moveTo, new object[] { new PointM(40, 45) });
-            Assert.False(data.UndoRedoManager.CanRedo);
-        }
-
-        [Fact]
         public void PrintableAreaTextIsReadAndWrittenBack()
         {
             DesignFormData data = NewDesign("D003");

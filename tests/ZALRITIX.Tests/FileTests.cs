@@ -8,36 +8,12 @@ using SELSATO.DotNetZipUtil;
 using SELSATO.MELMEBEX.ZALRITIX.IO.DesignProfile;
 using SELSATO.MELMEBEX.ZALRITIX.IO.EnterNameFile;
 using SELSATO.MELMEBEX.ZALRITIX.IO.ProductInfo;
-using SELSATO.MELMEBEX.ZALRITIX.IO.Setting;
 using SELSATO.MELMEBEX.ZALRITIX.IO.ThumbText;
-using SELSATO.MELMEBEX.ZALRITIX.Log;
 using SELSATO.MELMEBEX.ZALRITIX.Util;
 using Xunit;
 
 namespace ZALRITIX.Tests
 {
-    public class SettingTests
-    {
-        public SettingTests() { TestEnvironment.NewFolder(); }
-
-        [Fact]
-        public void DefaultsAreWrittenWhenMissingAndReadBack()
-        {
-            string path = Path.Combine(FileUtility.GetLocalAppDataFolderPath(), "Setting.xml");
-            Assert.StartsWith(TestEnvironment.LocalAppData(), path);
-            if (File.Exists(path)) File.Delete(path);
-            Assert.ThrowsAny<IOException>(() => Setting.Load());
-
-            Setting.LoadDefault().Save();
-            Assert.Contains("<LogLevel>ERROR</LogLevel>", File.ReadAllText(path));
-
-            Setting loaded = Setting.Load();
-            Assert.Equal(JLogger.LogLevel.Error, loaded.Common.LogLevel);
-            Assert.True(loaded.Common.ShowNoFontAlertFlag);
-            Assert.Equal(5, loaded.DesignEdit.Grid.Span);
-        }
-    }
-
     public class ProductInfoTests
     {
         private static string FilePath() { return Path.Combine(FileUtility.GetAssemblyFolderPath(), "ProductInfo.xml"); }

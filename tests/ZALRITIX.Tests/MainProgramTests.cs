@@ -132,6 +132,7 @@ namespace ZALRITIX.Tests
 
             File.Delete(Path.Combine(FileUtility.GetLocalAppDataFolderPath(), "Setting.xml"));
             Assert.True((bool)program.GetMethod("LoadSetting", Any).Invoke(null, null));
+            Assert.Contains("<LogLevel>ERROR</LogLevel>", File.ReadAllText(Path.Combine(FileUtility.GetLocalAppDataFolderPath(), "Setting.xml")));
             Assert.Equal(JLogger.LogLevel.Error, Setting.Load().Common.LogLevel);
         }
 
