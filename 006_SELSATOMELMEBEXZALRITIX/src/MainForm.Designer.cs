@@ -1148,7 +1148,14 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 				ZipCompress.Compress(compressItems, exportFilePath, FileAttributes.Hidden);
 
 				// 出力先のフォルダを開く
-				Process.Start(Path.GetDirectoryName(exportFilePath));
+				try
+				{
+					Process.Start(Path.GetDirectoryName(exportFilePath));
+				}
+				catch (System.ComponentModel.Win32Exception)
+				{
+					// フォルダを開けないシステムでは開かずに終える
+				}
 			}
 			catch (Exception ex)
 			{
@@ -1448,7 +1455,14 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 						else
 						{
 							// 出力フォルダを開く
-							Process.Start(folderBrowserDialog.SelectedPath);
+							try
+							{
+								Process.Start(folderBrowserDialog.SelectedPath);
+							}
+							catch (System.ComponentModel.Win32Exception)
+							{
+								// フォルダを開けないシステムでは開かずに終える
+							}
 						}
 					}
 					catch (Exception ex)

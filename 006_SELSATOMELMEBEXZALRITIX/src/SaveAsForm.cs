@@ -13,9 +13,15 @@ namespace SELSATO.MELMEBEX.ZALRITIX
     {
         private MELMEBEXApp app;
 
+        /// <summary>
+        /// 選んだフォルダのパス。ダイアログを閉じた後は木のハンドルが無く、SelectedNode を読めないため、選ぶたびに保持します。
+        /// </summary>
+        private string selectedPath = string.Empty;
+
         public SaveAsForm()
         {
             InitializeComponent();
+            FolderTree.AfterSelect += (s, e) => selectedPath = (string)e.Node.Tag;
         }
 
         /// <summary>
@@ -39,6 +45,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                 FolderTree.Nodes.Add(root);
                 root.Expand();
                 FolderTree.SelectedNode = root;
+                selectedPath = value;
             }
         }
 
@@ -47,7 +54,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
         /// </summary>
         public string SelectedDesignFolderPath
         {
-            get { return FolderTree.SelectedNode == null ? string.Empty : (string)FolderTree.SelectedNode.Tag; }
+            get { return selectedPath; }
         }
 
         /// <summary>

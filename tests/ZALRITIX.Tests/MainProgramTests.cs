@@ -181,10 +181,18 @@ namespace ZALRITIX.Tests
                 Assert.Equal("card2", copy.Text);
                 Assert.True(copy.DesignFormData.IsEdited);
 
-                // The app-type folder exists now: the save folder is chosen in the dialog.
-                WhenShown<SaveAsForm>(saveAs => Click(saveAs, "OKClose"));
+                // The app-type folder exists now: the save folder is chosen in the dialog, here a folder under it.
+                Directory.CreateDirectory(Path.Combine(saveDir, "名刺", "社員"));
+                WhenShown<SaveAsForm>(saveAs =>
+                {
+                    var tree = (TreeView)Field(saveAs, "FolderTree");
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "社員");
+                    Click(saveAs, "OKClose");
+                });
                 Call(main, "SaveAsEvent", main, EventArgs.Empty);
-                Assert.Equal("card2", CatalogInfoFile.Load(Path.Combine(saveDir, "名刺", "card2")).Catalogs.Single().DesignName);
+                string card2 = Path.Combine(saveDir, "名刺", "社員", "card2");
+                Assert.True(File.Exists(Path.Combine(card2, "Design.xml")));
+                Assert.Equal("card2", CatalogInfoFile.Load(card2).Catalogs.Single().DesignName);
                 Assert.Equal("card1", CatalogInfoFile.Load(card1).Catalogs.Single().DesignName);
                 CloseAll(main);
             }

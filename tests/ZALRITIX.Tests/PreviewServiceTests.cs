@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
@@ -64,20 +65,22 @@ namespace ZALRITIX.Tests
             }
         }
 
-        /// <summary>Answers the next modal window once it is up; disposing stops waiting.</summary>
+        /// <summary>
+        /// Answers each modal window while alive: by answer where it returns true, else with OK,
+        /// keeping the text of those.
+        /// </summary>
         private sealed class Answer : IDisposable
         {
             private readonly EventHandler idle;
-            public string Text;
+            public readonly List<string> Texts = new List<string>();
 
-            public Answer()
+            public Answer(Func<Form, bool> answer = null)
             {
                 idle = (s, e) =>
                 {
-                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
-                    if (form == null) return;
-                    Text = form.Text;
-                    Application.Idle -= idle;
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && f.DialogResult == DialogResult.None);
+                    if (form == null || (answer != null && answer(form))) return;
+                    Texts.Add(form.Text);
                     form.DialogResult = DialogResult.OK;
                 };
                 Application.Idle += idle;
@@ -99,17 +102,32 @@ namespace ZALRITIX.Tests
         }
 
         [Fact]
-        public void ThumbnailIsWrittenAtTheRequestedLongEdge()
+        public void ThumbnailExportWritesTheImageAtTheChosenLongEdgeIntoTheChosenFolder()
         {
             string dir = SavedCard("card");
-            string png = Path.Combine(TestEnvironment.NewFolder(), "card.png");
+            string folder = TestEnvironment.NewFolder();
             using (var server = new Server(ContractPath))
-            using (var zip = new ThumbDataZipper(dir, "<autocomp/>"))
+            using (MainForm main = NewMainForm())
             {
                 server.Start();
-                ThumbManager.CreateThumb(zip.ZipFile, 300, true, "CARD", png);
+                main.GetType().GetMethod("OpenDesign", Any).Invoke(main, new object[] { dir });
+                // The folder chosen last time is offered again; the folder cannot be opened here.
+                main.GetType().GetField("lastThumbExportDirPath", Any).SetValue(main, folder);
+                using (var a = new Answer(form =>
+                {
+                    if (form.GetType().Name == "MessageBoxForm") return false;
+                    if (form is CreateThumbForm) ((NumericUpDown)form.GetType().GetField("LongEdge", Any).GetValue(form)).Value = 300;
+                    Dialogs.Press(form, form is CreateThumbForm ? "出力" : "OK");
+                    return true;
+                }))
+                {
+                    main.GetType().GetMethod("ThumbExportMenu_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                    Assert.Empty(a.Texts);
+                }
+                foreach (DesignForm form in main.MdiChildren) form.DesignFormData.IsEdited = false;
+                main.Close();
             }
-            Assert.Equal(new Size(300, 181), PngSize(png));
+            Assert.Equal(new Size(300, 181), PngSize(Path.Combine(folder, "card.png")));
         }
 
         [Fact]
@@ -154,7 +172,7 @@ namespace ZALRITIX.Tests
                 using (var a = new Answer())
                 {
                     main.GetType().GetMethod("PreviewMenu_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
-                    Assert.Null(a.Text);
+                    Assert.Empty(a.Texts);
                 }
 
                 PreviewForm preview = Application.OpenForms.OfType<PreviewForm>().Single();
@@ -186,11 +204,12 @@ namespace ZALRITIX.Tests
             string export = Path.Combine(TestEnvironment.NewFolder(), "export.zip");
             using (var server = new Server(ContractPath))
             using (MainForm main = NewMainForm())
-            using (new Answer())
+            using (var a = new Answer())
             {
                 server.Start();
-                // Opening the output folder afterwards may fail here (no desktop): the code reports it.
+                // The output folder cannot be opened here: no failure is reported for that.
                 main.GetType().GetMethod("ExportProc", Any).Invoke(main, new object[] { export, new StringCollection { dir } });
+                Assert.Empty(a.Texts);
                 main.Close();
             }
 

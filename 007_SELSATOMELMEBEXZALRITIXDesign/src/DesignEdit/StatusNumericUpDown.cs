@@ -27,6 +27,16 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
         {
             return new NumericUpDown();
         }
+
+        /// <summary>
+        /// 自動サイズでない時は設定したサイズを返し、ホストされているコントロールにその幅を与えます。
+        /// </summary>
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size constrainingSize)
+        {
+            // Mono's tool strip lays its items out at their preferred size, and NumericUpDown's is
+            // only its arrows wide.
+            return AutoSize ? base.GetPreferredSize(constrainingSize) : Size;
+        }
         /// <summary>
         /// イベント関連付け
         /// </summary>

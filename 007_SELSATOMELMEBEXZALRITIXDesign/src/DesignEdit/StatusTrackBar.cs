@@ -65,7 +65,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
             }
 
             // 処理済みとしてマーク
-            ((HandledMouseEventArgs)e).Handled = true;
+            if (e is HandledMouseEventArgs) ((HandledMouseEventArgs)e).Handled = true;
         }
     }
 
