@@ -408,6 +408,13 @@ namespace ZALRITIX.Tests
                     Type setter = grid.GetType().GetNestedType("SetterType", BindingFlags.NonPublic);
                     EditPage.Call(grid, "ChangeValueCell_SelectChanged", EditPage.NameItem().Variables[0], Enum.Parse(setter, "VarList"));
                     Assert.Equal("COMPANY", grid.Rows[0].Cells["VALUE"].Value);
+                    // A variable picked from the list is stored as its value, not its caption. (Mono
+                    // ends a window's first list edit while it binds the window, so it is bound first.)
+                    Assert.NotNull(form.BindingContext);
+                    grid.CurrentCell = grid.Rows[0].Cells["VALUE"];
+                    grid.BeginEdit(true);
+                    ((ComboBox)grid.EditingControl).SelectedIndex = 1;
+                    grid.EndEdit();
 
                     // Lengths take a number with an optional mm or pt.
                     grid.CurrentCell = grid.Rows[2].Cells["VALUE"];
@@ -428,7 +435,7 @@ namespace ZALRITIX.Tests
                 Assert.Equal(new[] { "入力エラー", "入力エラー", "入力エラー" }, shown);
                 var edited = (TemplateItem)item.Data;
                 Assert.Equal(VariableTypes.Reference, edited.GetVariable("Value").Type);
-                Assert.Equal("COMPANY", edited.GetVariableValue("Value"));
+                Assert.Equal("NAME", edited.GetVariableValue("Value"));
                 Assert.Equal(VariableTypes.Length, edited.GetVariable("Height").Type);
                 Assert.Equal("20", edited.GetVariableValue("Height"));
                 Assert.Equal(20, item.Object.Size.Height);

@@ -406,6 +406,12 @@ namespace ZALRITIX.Tests
                 grid.ExecutedDelete();
                 grid.ExecutedAdd();
                 Assert.Equal("0", Value(data, "TemplateInfo", "PlateType"));
+                // A choice picked from the list is stored as its value, not its text.
+                grid.CurrentCell = grid[0, 0];
+                grid.BeginEdit(true);
+                ((ComboBox)grid.EditingControl).SelectedIndex = 2;
+                grid.EndEdit();
+                Assert.Equal("2", Value(data, "TemplateInfo", "PlateType"));
 
                 grid = Show(page, "PreviewInfo", "BackColor");
                 grid.CurrentCell = grid[0, 0];

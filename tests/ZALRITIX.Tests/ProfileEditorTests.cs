@@ -180,6 +180,12 @@ namespace ZALRITIX.Tests
                 grid.ExecutedAdd();
                 Assert.Equal("0", value("PlateType"));
                 Assert.False(grid.CanExecuteAdd());
+                // A choice picked from the list is stored as its value, not its text.
+                grid.CurrentCell = grid[0, 0];
+                grid.BeginEdit(true);
+                ((ComboBox)grid.EditingControl).SelectedIndex = 2;
+                grid.EndEdit();
+                Assert.Equal("2", value("PlateType"));
 
                 Assert.Equal("DataGridViewComboBoxColumn", column("デフォルトフォント"));
                 Assert.Equal(app.DesignInfo.Fonts.Select(f => f.ID), choices());

@@ -584,6 +584,14 @@ namespace DesignProfileEditor {
             }
             else {
                 values[e.RowIndex] = this[e.ColumnIndex, e.RowIndex].Value.ToString();
+                // Mono's combo cell holds the shown text after a pick, so it is turned back into
+                // the choice's value.
+                if (Columns[e.ColumnIndex] is DataGridViewComboBoxColumn comboColumn) {
+                    DataRow choice = ((DataTable)comboColumn.DataSource).Rows.Cast<DataRow>().FirstOrDefault(r => r[comboColumn.DisplayMember].ToString() == values[e.RowIndex]);
+                    if (choice != null) {
+                        values[e.RowIndex] = choice[comboColumn.ValueMember].ToString();
+                    }
+                }
             }
 
             // 関連付けられている変数を更新する

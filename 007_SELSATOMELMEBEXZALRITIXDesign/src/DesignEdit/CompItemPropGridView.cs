@@ -1009,6 +1009,19 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
                 else
                 {
                     var.Value = row.Cells[ValueColumnName].Value.ToString();
+                    // Mono's combo cell holds the shown text after a pick, so it is turned back
+                    // into the choice's value.
+                    if (row.Cells[ValueColumnName] is DataGridViewComboBoxCell comboCell)
+                    {
+                        foreach (DataRow choice in ((DataTable)comboCell.DataSource).Rows)
+                        {
+                            if (string.Compare(choice[comboCell.DisplayMember].ToString(), var.Value) == 0)
+                            {
+                                var.Value = choice[comboCell.ValueMember].ToString();
+                                break;
+                            }
+                        }
+                    }
                 }
             }
         }

@@ -460,6 +460,16 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo
             else
             {
                 values[e.RowIndex] = this[e.ColumnIndex, e.RowIndex].Value.ToString();
+                // Mono's combo cell holds the shown text after a pick, so it is turned back into
+                // the choice's value.
+                if (Columns[e.ColumnIndex] is DataGridViewComboBoxColumn comboColumn)
+                {
+                    DataRow choice = ((DataTable)comboColumn.DataSource).Rows.Cast<DataRow>().FirstOrDefault(r => r[comboColumn.DisplayMember].ToString() == values[e.RowIndex]);
+                    if (choice != null)
+                    {
+                        values[e.RowIndex] = choice[comboColumn.ValueMember].ToString();
+                    }
+                }
             }
 
             // 装飾値変数更・値変数にセット
