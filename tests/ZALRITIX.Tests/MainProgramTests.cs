@@ -156,10 +156,19 @@ namespace ZALRITIX.Tests
                 Assert.Equal("card1", created.Text);
                 Assert.Equal("CARD", created.DesignFormData.App.ID);
 
+                // デザイン情報 > プレビュー情報 > 背景画像 > 追加, from the shipped profile.
+                string png = Path.Combine(TestEnvironment.NewFolder(), "back.png");
+                new System.Drawing.Bitmap(2, 2).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                object info = Field(created, "DesignInfoPage");
+                ((ComboBox)Field(info, "InfoClassList")).SelectedValue = "PreviewInfo";
+                ((ListBox)Field(info, "InfoList")).SelectedValue = "BackImage";
+                WhenShown<Form>(f => Dialogs.Press(f, "Open", png));
+                Call(info, "AddInfoDataButton_Click", info, EventArgs.Empty);
+
                 // No app-type folder yet: saved straight into it.
                 Call(main, "SaveAsEvent", main, EventArgs.Empty);
                 string card1 = Path.Combine(saveDir, "名刺", "card1");
-                Assert.True(File.Exists(Path.Combine(card1, "Design.xml")));
+                Assert.Contains(png, File.ReadAllText(Path.Combine(card1, "Design.xml")));
                 created.Close();
                 Assert.Empty(main.MdiChildren);
 
