@@ -32,6 +32,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
         public CompItemPropEditForm()
         {
             InitializeComponent();
+            // Mono makes a window's binding context on the first edit of a list cell and ends that
+            // edit with the list item's type name as the value, so the context is made here.
+            BindingContext = new BindingContext();
         }
 
         /// <summary>
