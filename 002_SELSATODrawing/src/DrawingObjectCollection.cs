@@ -72,7 +72,7 @@ namespace SELSATO.Drawing
             for (int i = this.Count - 1; i >= 0; i--)
             {
                 DrawingObject o = this.ElementAt(i);
-                if (!o.IsSelected || i + 1 >= this.Count)
+                if (!o.IsSelected || i + 1 >= this.Count || this.ElementAt(i + 1).IsSelected)
                 {
                     continue;
                 }
@@ -110,7 +110,7 @@ namespace SELSATO.Drawing
             for (int i = 0; i < this.Count; i++)
             {
                 DrawingObject o = this.ElementAt(i);
-                if (!o.IsSelected || i - 1 < 0)
+                if (!o.IsSelected || i - 1 < 0 || this.ElementAt(i - 1).IsSelected)
                 {
                     continue;
                 }
