@@ -232,8 +232,8 @@ namespace DesignProfileEditor {
             }
             else if (columnType == typeof(DataGridViewComboBoxColumn)) {
                 DataTable ComoboValuesTable = ((DataGridViewComboBoxColumn)column).DataSource as DataTable;
-                // Uses the first choice as default; throws if the list has no rows.
-                newValue = ComoboValuesTable.Rows[0]["Value"].ToString();
+                // Uses the first choice as default, or an empty string when the list has no rows.
+                newValue = (ComoboValuesTable != null && ComoboValuesTable.Rows.Count > 0) ? ComoboValuesTable.Rows[0]["Value"].ToString() : string.Empty;
             }
             else {
                 // Text and read-only columns start with an empty string.
@@ -655,8 +655,8 @@ namespace DesignProfileEditor {
         public bool IsSupportedImage(string imageFilePath) {
             List<string> supported = new List<string>(SupportedImgExt);
 
-            // Matching is case-sensitive, so ".PNG" counts as unsupported.
-            return supported.Contains(Path.GetExtension(imageFilePath));
+            // Matching ignores case, so ".PNG" counts as supported.
+            return supported.Contains(Path.GetExtension(imageFilePath).ToLowerInvariant());
         }
 
         #region イベント処理
