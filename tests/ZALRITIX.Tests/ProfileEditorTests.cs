@@ -201,6 +201,10 @@ namespace ZALRITIX.Tests
                 ((ComboBox)Field(edit, "InputType")).SelectedIndex = 1;
                 Assert.Equal(InputTypes.Reference, profile.GetClass("ThumbInfo").GetDesignInfo("Title").InputType);
                 Assert.Equal(app.DesignInfo.Variables.Select(v => v.Value), choices());
+
+                // With the item unselected, the input type is switched off.
+                items.SelectedIndex = -1;
+                Assert.False(((ComboBox)Field(edit, "InputType")).Enabled);
             }
         }
     }

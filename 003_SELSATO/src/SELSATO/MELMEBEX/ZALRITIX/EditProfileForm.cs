@@ -174,6 +174,12 @@ namespace SELSATO.MELMEBEX.ZALRITIX
         /// <param name="index"></param>
         private void SelectItemList(int index)
         {
+            // With no item chosen, InputType is only disabled.
+            if (index < 0)
+            {
+                this.InputType.Enabled = false;
+                return;
+            }
             // Requires SelectClass to be set and index to be a valid position in
             // SelectClass.Infos.
             SelectItem = this.SelectClass.Infos[index];
