@@ -90,14 +90,13 @@ namespace FontManager
                 {
                     //VGTファイルをロードし、フォントファミリ名を取り出す
                     VGTFile vgt = new VGTFile();
-                    if ( vgt.Load( outputVGTFilePath ) )
+                    if ( vgt.Load( outputVGTFilePath ) && vgt.FontFamilyNames.Count > 0 )
                     {
                         // The user data file is loaded, changed and saved again for each font, so
                         // every font that succeeds is written to disk on its own.
                         MELMEBEXAppLibUtil melmebexLib = new MELMEBEXAppLibUtil();
                         melmebexLib.Load();
-                        // Only the last family name read from the file is registered; an empty
-                        // list would throw here.
+                        // Only the last family name read from the file is registered.
                         melmebexLib.AddToFontList( vgt.FontFamilyNames[vgt.FontFamilyNames.Count - 1] );
                         melmebexLib.Save();
 
