@@ -84,13 +84,20 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Lilac
                         // HandleResponse, so a second 301 is reported as a status error.
                         if (res.StatusCode == System.Net.HttpStatusCode.MovedPermanently)
                         {
-                            // First throws if no Location header is present, inside the callback,
-                            // outside the try around the request.
-                            var locationUri = (res.Headers.First(r => r.Name == "Location")?.Value as String);
-                            ExecFallback(locationUri, param, action, (res2, ah2) =>
+                            try
                             {
-                                HandleResponse(s, res2);
-                            });
+                                // First throws if no Location header is present; that and an unusable
+                                // location are reported to the observer through OnError.
+                                var locationUri = (res.Headers.First(r => r.Name == "Location")?.Value as String);
+                                ExecFallback(locationUri, param, action, (res2, ah2) =>
+                                {
+                                    HandleResponse(s, res2);
+                                });
+                            }
+                            catch (Exception ex)
+                            {
+                                s.OnError(ex);
+                            }
 
                         }
                         else
