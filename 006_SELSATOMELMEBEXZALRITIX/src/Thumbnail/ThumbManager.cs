@@ -339,9 +339,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Thumbnail
                     continue;
                 }
 
-                // This checks only Elements; a non-null Elements holding a null Elements list
-                // throws in the loop below.
-                if (formItem.Elements == null)
+                // Items without elements, or with a null Elements list, are skipped with a
+                // warning.
+                if (formItem.Elements == null || formItem.Elements.Elements == null)
                 {
                     JLogger.Logging(JLogger.LogLevel.Warn, "入力フォームなし");
                     continue;
@@ -527,13 +527,15 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Thumbnail
 
         public PictureResizer(string orgFile)
         {
-            // Image.FromStream needs its stream to stay open for the image's lifetime, so
-            // disposing it here can make later Save or Draw calls on SrcImage fail for some
-            // formats.
+            // Image.FromStream needs its stream to stay open for the image's lifetime, so the
+            // file is copied into a memory stream that stays open with SrcImage.
             using (var imgFile = new FileStream(orgFile, FileMode.Open))
             {
+                var memStream = new MemoryStream();
+                imgFile.CopyTo(memStream);
+                memStream.Position = 0;
                 //画像の読み込み
-                SrcImage = Image.FromStream(imgFile);
+                SrcImage = Image.FromStream(memStream);
             }
         }
 
