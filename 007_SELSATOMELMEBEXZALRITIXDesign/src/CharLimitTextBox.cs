@@ -67,7 +67,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design
 
                     // The paste is intercepted before the TextBox reads the clipboard, so the
                     // blocked characters are stripped first.
-                    string clipText = (string)Clipboard.GetDataObject().GetData(DataFormats.Text);
+                    IDataObject clipData = Clipboard.GetDataObject();
+                    string clipText = clipData != null ? (string)clipData.GetData(DataFormats.Text) : null;
                     if (!string.IsNullOrEmpty(clipText))
                     {
                         foreach (char pattern in this.InputSuppressionChars)
