@@ -183,8 +183,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design
             {
                 JLogger.Logging(JLogger.LogLevel.DEBUG, "指定された識別子のプロファイルが見つからない");
                 // With no matching profile, SelectedProfile finds nothing and the summary labels
-                // keep their earlier text.
+                // are cleared.
                 this.ProfileIDs.DataSource = null;
+                this.DisplayDesignProfileSummary();
                 return;
             }
             this.ProfileIDs.DataSource = this.profileTable;
@@ -255,10 +256,14 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design
             if (profile == null)
             {
                 JLogger.Logging(JLogger.LogLevel.DEBUG, "プロファイルが選択されていない");
+                this.PrintColor.Text = string.Empty;
+                this.FormSize.Text = string.Empty;
+                this.DesignName_TextChanged(this, EventArgs.Empty);
                 return;
             }
             DisplayPlateType(profile);
             DisplaySize(profile);
+            this.DesignName_TextChanged(this, EventArgs.Empty);
         }
 
         private bool IsInputError()
@@ -340,7 +345,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design
 
         private void DesignName_TextChanged(object sender, EventArgs e)
         {
-            // This is re-evaluated only when the name text changes, not when the selected profile
+            // This is re-evaluated when the name text changes and when the selected profile
             // changes.
             this.OKClose.Enabled = (!string.IsNullOrEmpty(this.DesignName.Text) &&
                                     !string.IsNullOrEmpty(this.PrintColor.Text) &&
