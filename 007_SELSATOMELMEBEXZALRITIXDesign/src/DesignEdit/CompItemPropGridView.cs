@@ -165,7 +165,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
                 // The check runs after the dialog has written the chosen path into the cell. An
                 // unsupported file restores the text the editing control held before the dialog
                 // opened.
-                if(!designFormData.IsSupportedImage(CurrentCell.Value.ToString()))
+                if(CurrentCell.Value != null && !designFormData.IsSupportedImage(CurrentCell.Value.ToString()))
                 {
                     JLogger.Logging(JLogger.LogLevel.WARNING, "未サポートファイル > {0}", CurrentCell.Value);
                     MessageBox.Show($"選択されたファイルはサポートされていません。\r\n\"{CurrentCell.Value}\"", "画像ファイルの設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -229,7 +229,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
             if (!IsSetterSelectorCell(CurrentCell))
             {
                 // 個別属性設定取得
-                CompItemVariable compItemVariable = compItem.Variables[CurrentRow.Index];
+                CompItemVariable compItemVariable = GetRowCompVariable(CurrentRow);
 
                 // 指定方法取得
                 DataGridViewRow row = CurrentRow;
@@ -290,8 +290,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
             DataGridViewColumn propertyCol = new DataGridViewColumn();
             propertyCol.Name = PropertyColumnName;
             propertyCol.HeaderText = "プロパティ";
-            // Sorting is disabled on every column because a sorted grid would break the row-index
-            // pairing with the variable lists.
+            // Sorting is disabled on every column so the rows keep the variables' order.
             propertyCol.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             this.Columns.Add(propertyCol);
@@ -647,8 +646,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
         /// <param name="type">設定タイプ</param>
         private void ChangeValueCell(CompItemVariable compVar, SetterType type)
         {
-            // The row is removed and reinserted at the same index so that index-based lookups into
-            // compItem.Variables and TargetCompItem.Variables still pair up.
+            // The row is removed and reinserted at the same index so that it keeps its place.
             DataGridViewRow row = CurrentRow;
             DataGridViewCell currentValueCell = row.Cells[ValueColumnName];
             int currentIndex = CurrentRow.Index;
@@ -949,6 +947,15 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
         }
 
         /// <summary>
+        /// 行のプロパティＩＤに対応する変数定義を取得する
+        /// </summary>
+        private CompItemVariable GetRowCompVariable(DataGridViewRow row)
+        {
+            string id = row.Cells[PropertyColumnName].Value.ToString();
+            return compItem.Variables.First(v => string.Compare(v.ID, id) == 0);
+        }
+
+        /// <summary>
         /// 指定セルの指定方法列のセル取得
         /// </summary>
         /// <returns>指定方法か否か</returns>
@@ -984,9 +991,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
             for (int i = 0; i < Rows.Count; i++)
             {
                 DataGridViewRow row = Rows[i];
-                // Row i is written to the template variable at index i, so the rows must be in the
-                // template's variable order.
-                TemplateItemVariable var = TargetCompItem.Variables[i];
+                // Each row is written to the template variable whose ID is in its property cell.
+                TemplateItemVariable var = TargetCompItem.GetVariable(row.Cells[PropertyColumnName].Value.ToString());
 
                 // 直接指定のみ、元のタイプを使用する
                 if (string.Compare(row.Cells[SetterSelectorColumnName].Value.ToString(), DirectSetterName) != 0)
@@ -1227,7 +1233,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
         private bool ValidateValueCell()
         {
             // 変数の定義を取得する
-            CompItemVariable compVar = this.compItem.Variables[CurrentRow.Index];
+            CompItemVariable compVar = GetRowCompVariable(CurrentRow);
 
             // 変更先行を取得
             DataGridViewRow row = CurrentRow;
@@ -1342,7 +1348,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
             SetterType type = this.GetSetterType(this.CurrentCell);
 
             // 対象となる属性
-            CompItemVariable compVar = this.compItem.Variables[CurrentRow.Index];
+            CompItemVariable compVar = GetRowCompVariable(CurrentRow);
 
             if (type != SetterType.Unknown)
             {
