@@ -734,7 +734,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
             this.trimMarkAreas.Add(new RectangleF(bX2, bY3, bX - bX2, bY2 - bY3));
 
             graphics.DrawLine(trimMarkLine, bX3, bY2, bX3, bY);
-            graphics.DrawLine(trimMarkLine, bX2, bY2, bX2, bY);
+            graphics.DrawLine(trimMarkLine, bX2, bY3, bX2, bY);
             this.trimMarkAreas.Add(new RectangleF(bX3, bY2, bX2 - bX3, bY - bY2));
         }
 
