@@ -36,7 +36,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo
             ofd.FileName = value.ToString();
             // GetDirectoryName returns null for a path with no folder part and throws on invalid
             // path characters.
-            ofd.InitialDirectory = System.IO.Path.GetDirectoryName(ofd.FileName);
+            string dir = string.IsNullOrEmpty(ofd.FileName) ? null : System.IO.Path.GetDirectoryName(ofd.FileName);
+            ofd.InitialDirectory = string.IsNullOrEmpty(dir) ? this.initialDirectory : dir;
             ofd.Title = this.title;
             // Filter must follow the "label|pattern" format, or the dialog throws when it is set.
             ofd.Filter = this.filter;
