@@ -121,6 +121,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo {
         private void SelectInfoClassList(int index) {
             // This uses the combo box index directly as a position in Classes. It relies on
             // infoClassDataTable rows being added in the same order as Classes.
+            if (index == -1) {
+                return;
+            }
             SELSATO.MELMEBEX.ZALRITIX.IO.MELMEBEXApp.InfoClass cls = this.designFormData.App.DesignInfo.Classes[index];
 
             // Assigning a new source raises InfoList.SelectedIndexChanged, which rebuilds the grid
