@@ -156,6 +156,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
         Log.JLogger.Logging(Log.JLogger.LogLevel.Debug, "ドラッグ > {0}", mouseDownIndex);
 
         ((ListBox)sender).DoDragDrop(this.mouseDownItem, DragDropEffects.Move);
+        this.ClearDragging();
       }
     }
 
@@ -184,7 +185,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
     private void FormElementChoiceListBox_DragDrop(object sender, DragEventArgs e)
     {
       if ((this.draggingIndex != this.mouseDownIndex)
-        && (this.draggingIndex != -1))
+        && (this.draggingIndex != -1)
+        && (this.mouseDownIndex != -1))
       {
         Log.JLogger.Logging(Log.JLogger.LogLevel.Debug, "ドロップ > {0}", draggingIndex);
         
@@ -226,6 +228,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
       // No border is drawn on the item where the drag started.
       if (this.mouseDownIndex == index)
       {
+        this.draggingIndex = index;
         return;
       }
 
