@@ -211,9 +211,14 @@ namespace ZALRITIX.Tests
                 Assert.Equal(new[] { "姓" }, second.Items.Select(i => i.Caption.Value));
                 Assert.Equal("名前", second.Classes[0].Items.Single().Caption.Value);
 
-                // From the root node, which lists all items, a delete also leaves the category.
+                // From the root node, which lists all items, an edit reaches the category and a
+                // delete also leaves it.
                 tree.SelectedNode = tree.Nodes[0];
                 Assert.Equal(new[] { "姓", "名前" }, items.Items.Cast<FormItem>().Select(i => i.Caption.Value));
+                items.SelectedIndex = 0;
+                WhenShownOK<AddEditFormItemForm>("CaptionTextBox", "苗字");
+                items.ExecutedEdit();
+                Assert.Equal("苗字", second.Items[0].Caption.Value);
                 items.SelectedIndex = 1;
                 WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
                 items.ExecutedDelete();

@@ -171,6 +171,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
       {
         JLogger.Logging(JLogger.LogLevel.Info, "ドラッグ > {0}", mouseDownIndex);
         ((ListBox)sender).DoDragDrop(mouseDownItem, DragDropEffects.Move);
+        ClearDragging();
       }
     }
 
@@ -224,10 +225,11 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
           Refresh();
         }
 
-        // Hovering over the pressed item returns before draggingIndex is updated, so the previous
-        // target stays recorded; a drop here can still move the item to the last row hovered.
+        // Hovering over the pressed item records it as the target, so a drop there leaves the
+        // order unchanged.
         if (mouseDownIndex == index)
         {
+          draggingIndex = index;
           return;
         }
 
@@ -382,9 +384,28 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
 
       if (editForm.ShowDialog() == DialogResult.OK)
       {
+        FormItem original = formItems[SelectedIndex];
+        if (ContainsClass == null)
+        {
+          ReplaceInClass(GetClassContained(original), original, editForm.Item);
+        }
         ((List<FormItem>)itemsBS.DataSource)[SelectedIndex] = editForm.Item;
         itemsBS.ResetBindings(false);
         designFormData.IsEdited = true;
+      }
+    }
+
+    private static void ReplaceInClass(object cls, FormItem original, FormItem edited)
+    {
+      if (cls is SecondClass second)
+      {
+        int i = second.Items.IndexOf(original);
+        if (i >= 0) second.Items[i] = edited;
+      }
+      else if (cls is ThirdClass third)
+      {
+        int i = third.Items.IndexOf(original);
+        if (i >= 0) third.Items[i] = edited;
       }
     }
 
