@@ -113,6 +113,15 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo
 			keywords1.Changed += new EventHandler(keywords1_Changed);
 			keywords2 = new AGArrayList();
 			keywords2.Changed += new EventHandler(keywords2_Changed);
+
+			icon1DisplayStartTime = System.DateTime.Today;
+			icon1DisplayEndTime = MaxDateTime;
+			icon2DisplayStartTime = System.DateTime.Today;
+			icon2DisplayEndTime = MaxDateTime;
+			icon3DisplayStartTime = System.DateTime.Today;
+			icon3DisplayEndTime = MaxDateTime;
+			icon4DisplayStartTime = System.DateTime.Today;
+			icon4DisplayEndTime = MaxDateTime;
 		}
 
 		/// <summary>
@@ -526,11 +535,13 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo
 			}
 			set
 			{
-				// The new list is not subscribed to Changed, so later edits to an assigned list
-				// are not written back until the property is set again.
+				// The new list takes over the Changed subscription, so later edits to an assigned
+				// list are written back; null is replaced by an empty list.
 				if (keywords1 != value)
 				{
-					keywords1 = value;
+					keywords1.Changed -= new EventHandler(keywords1_Changed);
+					keywords1 = value ?? new AGArrayList();
+					keywords1.Changed += new EventHandler(keywords1_Changed);
 				}
 				// Always writes, even for the same list, so reassigning the list forces a save of
 				// its current contents.
@@ -552,7 +563,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo
 			{
 				if (keywords2 != value)
 				{
-					keywords2 = value;
+					keywords2.Changed -= new EventHandler(keywords2_Changed);
+					keywords2 = value ?? new AGArrayList();
+					keywords2.Changed += new EventHandler(keywords2_Changed);
 				}
 				SetKeyowrds(keywords2, CatalogKeys.Keywords2);
 			}
@@ -642,8 +655,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo
 				if (icon1 != value)
 				{
 					icon1 = value;
-					// Before any get, the two time fields are still DateTime.MinValue, so an icon
-					// set first is stored with "00010101000000" stamps.
+					// Before any get, the two time fields hold their constructor defaults, so an
+					// icon set first is shown from today with no end.
 					SetDataValue(CatalogKeys.Icon1, CombineIconValue(icon1, icon1DisplayStartTime, icon1DisplayEndTime));
 				}
 			}
@@ -954,8 +967,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo
 				string value = GetDataValue(CatalogKeys.Status);
 				if (string.IsNullOrEmpty(value))
 				{
-					// A missing status defaults to valid and is written back as "1" on first read,
-					// but only if the cached field was false; otherwise no item is written.
+					// A missing status defaults to valid and is written back as "1" on first read.
 					IsValid = true;
 				}
 				else
@@ -967,7 +979,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.CatalogInfo
 			}
 			set
 			{
-				if (isValid != value)
+				string stored = GetDataValue(CatalogKeys.Status);
+				if (string.IsNullOrEmpty(stored) || string.Compare(stored, value ? "1" : "0") != 0)
 				{
 					isValid = value;
 					if (isValid)
