@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -380,10 +381,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignProfile
             string v = GetDesignInfoValueOfTypeString(classID, infoID);
 
             decimal r = 0m;
-            // Parsing uses the current culture, so a value like "1.5" can fail or misread under a
-            // culture whose decimal separator is a comma. Failure, a missing item and a genuine
-            // zero all give 0.
-            if (decimal.TryParse(v, out r))
+            // Parsing uses the invariant culture, so a value like "1.5" reads the same under any
+            // culture. Failure, a missing item and a genuine zero all give 0.
+            if (decimal.TryParse(v, NumberStyles.Number, CultureInfo.InvariantCulture, out r))
             {
                 return r;
             }
