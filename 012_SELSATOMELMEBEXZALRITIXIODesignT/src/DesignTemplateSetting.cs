@@ -333,10 +333,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate
 		/// <returns>拡張情報</returns> 
 		public ExtendedData GetExtendedData(string classID)
 		{
-			// Throws when no extended-data element was read and the lazy getter was never used,
-			// because the field is read directly. The first ID match wins, and the match is
-			// ordinal.
-			foreach (var extData in this.extendedDatas)
+			// Read through the lazy getter, so a template without extended data yields null.
+			// The first ID match wins, and the match is ordinal.
+			foreach (var extData in this.ExtendedDatas)
 			{
 				if (string.Compare(extData.ID, classID) == 0)
 				{
