@@ -767,7 +767,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design
         /// </summary>
         public bool IsSupportedImage(string imageFilePath)
         {
-            return SupportedImageExtensions.Contains(Path.GetExtension(imageFilePath));
+            return SupportedImageExtensions.Contains(Path.GetExtension(imageFilePath).ToLowerInvariant());
         }
 
         /// <summary>

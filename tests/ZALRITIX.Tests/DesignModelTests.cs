@@ -136,6 +136,7 @@ namespace ZALRITIX.Tests
             var data = new DesignFormData();
             Assert.True(data.IsSupportedImage("a.png"));
             Assert.True(data.IsSupportedImage("a.svg"));
+            Assert.True(data.IsSupportedImage("a.PNG"));
             Assert.False(data.IsSupportedImage("a.bmp"));
             Assert.Contains("*.jpeg", data.GetImageFileFilter());
             var obj = new DrawingObject();
