@@ -267,9 +267,10 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo
             }
             else if (type == typeof(DataGridViewComboBoxColumn))
             {
-                // A new choice row defaults to the first entry of the combo data source. This
-                // throws if the source has no rows.
-                s = ((col as DataGridViewComboBoxColumn).DataSource as DataTable).Rows[0]["Value"].ToString();
+                // A new choice row defaults to the first entry of the combo data source, or an
+                // empty string when the source has no rows.
+                DataTable choices = (col as DataGridViewComboBoxColumn).DataSource as DataTable;
+                s = choices.Rows.Count > 0 ? choices.Rows[0]["Value"].ToString() : string.Empty;
             }
             else
             {
