@@ -38,7 +38,7 @@ namespace DesignProfileEditor {
             dialog.FileName = value.ToString();
             // An empty or root-only path gives no folder here, leaving the dialog to pick its own
             // start.
-            dialog.InitialDirectory = Path.GetDirectoryName(dialog.FileName);
+            dialog.InitialDirectory = string.IsNullOrEmpty(dialog.FileName) ? null : Path.GetDirectoryName(dialog.FileName);
             dialog.Title = title;
             dialog.Filter = filter;
             if (dialog.ShowDialog() == DialogResult.OK) {
