@@ -675,7 +675,7 @@ namespace DesignProfileEditor {
         /// </summary>
         private void DesignInfoGridView_DragDrop(object sender, DragEventArgs e) {
             // A drop onto the original row or outside any cell leaves the order unchanged.
-            if (draggingRow != dragRow.Index && draggingRow != -1) {
+            if (dragRow != null && draggingRow != dragRow.Index && draggingRow != -1) {
                 JLogger.Logging(JLogger.LogLevel.INFORMATION, "ドロップ > To:{0}", draggingRow);
                 string value = values[dragRow.Index];
                 values.RemoveAt(dragRow.Index);
@@ -717,7 +717,8 @@ namespace DesignProfileEditor {
                     Refresh();
                 }
 
-                if (dragRow.Index == hitTest.RowIndex) {
+                if (dragRow == null || dragRow.Index == hitTest.RowIndex) {
+                    draggingRow = hitTest.RowIndex;
                     return;
                 }
 

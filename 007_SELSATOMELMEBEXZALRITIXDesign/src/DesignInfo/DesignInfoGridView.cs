@@ -603,6 +603,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo
                 }
                 if (dragRow == null || dragRow.Index == hittest.RowIndex)
                 {
+                    draggingRow = hittest.RowIndex;
                     return; //移動先が同じ場所なのでredrawしない
                 }
                 draggingRow = hittest.RowIndex;
