@@ -616,7 +616,8 @@ namespace SELSATO.Drawing
                 if (obj.IsSelected
                     &&
                         // 重なり順がもっとも後( = 最前面に表示される)位置にある場合は表示位置を移動しない
-                        i + 1 < this.objects.Count)
+                        i + 1 < this.objects.Count
+                    && !this.objects.ElementAt(i + 1).IsSelected)
                 {
                     this.objects.Remove(obj);
                     this.objects.Insert(i + 1, obj);
@@ -669,7 +670,8 @@ namespace SELSATO.Drawing
                 if (obj.IsSelected
                     &&
                         // 重なり順がもっとも前( = 最背面に表示される)位置にある場合は表示位置を移動しない
-                        i - 1 >= 0)
+                        i - 1 >= 0
+                    && !this.objects.ElementAt(i - 1).IsSelected)
                 {
                     this.objects.Remove(obj);
                     this.objects.Insert(i - 1, obj);

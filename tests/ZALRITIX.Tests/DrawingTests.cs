@@ -207,6 +207,16 @@ namespace ZALRITIX.Tests
             board.Click(80, 80);
             board.Click(25, 15);
             Assert.Equal(new[] { a }, board.SelectedObjects);
+
+            // One step either way leaves two selected neighbours in their order.
+            foreach (Action step in new Action[] { board.BringToFrontOnce, board.SendToBackOnce })
+            {
+                using (new Held(Keys.Control)) board.Click(35, 15);
+                step();
+                board.Click(80, 80);
+                board.Click(25, 15);
+                Assert.Equal(new[] { a }, board.SelectedObjects);
+            }
         }
 
         [Fact]
