@@ -2460,7 +2460,7 @@ namespace SELSATO.Drawing
                 return;
             }
 
-            decimal minRight = decimal.MaxValue; // 最大値に初期化
+            decimal minLeft = decimal.MaxValue; // 最大値に初期化
             decimal maxRight = decimal.MinValue; // 最小値に初期化
             RectangleM leftMostRect = RectangleM.Empty;
             RectangleM rightMostRect = RectangleM.Empty;
@@ -2468,9 +2468,9 @@ namespace SELSATO.Drawing
             // in place.
             foreach (RectangleM rect in targetRects)
             {
-                if (rect.X < minRight)
+                if (rect.X < minLeft)
                 {
-                    minRight = rect.X;
+                    minLeft = rect.X;
                     leftMostRect = rect;
                 }
 

@@ -316,13 +316,13 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate
 		/// <summary>
 		/// 自動構成要素を作成する
 		/// </summary>
-		/// <param name="TemplateItem">デザインデータ自動構成要素</param>
+		/// <param name="compItem">デザインデータ自動構成要素</param>
 		/// <returns>自動構成要素</returns>
-		public TemplateItem AddCompositionItem(CompItem TemplateItem)
+		public TemplateItem AddCompositionItem(CompItem compItem)
 		{
-			var assettItem = new TemplateItem(TemplateItem);
-			AddTemplateItem(assettItem);
-			return assettItem;
+			var templateItem = new TemplateItem(compItem);
+			AddTemplateItem(templateItem);
+			return templateItem;
 		}
 
 

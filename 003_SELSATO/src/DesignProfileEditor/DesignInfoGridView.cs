@@ -44,7 +44,7 @@ namespace DesignProfileEditor {
         /// <summary>
         /// 親画面の参照
         /// </summary>
-        internal EditProfileForm form1;
+        internal EditProfileForm ownerForm;
 
         /// <summary>
         /// 設計情報ファイルの情報
@@ -318,8 +318,8 @@ namespace DesignProfileEditor {
             ClearGridView();
 
             // JIGMYアプリファイルの設計情報セクションから、指定項目の情報を抽出する
-            SELSATO.MELMEBEX.ZALRITIX.IO.MELMEBEXApp.InfoClass infoClass = form1.SelectedApp.DesignInfo.GetClass(classID);
-            // form1 and profiledesigninfo must be set before this call.
+            SELSATO.MELMEBEX.ZALRITIX.IO.MELMEBEXApp.InfoClass infoClass = ownerForm.SelectedApp.DesignInfo.GetClass(classID);
+            // ownerForm and profiledesigninfo must be set before this call.
             appDesignInfo = infoClass.GetDesignInfo(designInfoID);
 
             // サムネイル出力文字コードの場合
@@ -395,7 +395,7 @@ namespace DesignProfileEditor {
             dataTable.Columns.Add("Value", typeof(string));
 
             //ここに、用意してある変数を入れてく
-            foreach (AppVariable var in form1.SelectedApp.DesignInfo.Variables) {
+            foreach (AppVariable var in ownerForm.SelectedApp.DesignInfo.Variables) {
                 // Captions are shown while variable values are stored in the profile.
                 dataTable.Rows.Add(new[] { var.Caption, var.Value });
             }
@@ -450,8 +450,8 @@ namespace DesignProfileEditor {
                             }
                         }
                     }
-                    else if (appDesignInfo.ControlType == ControlTypes.FONT_COMBOX && form1.SelectedApp.DesignInfo.Fonts != null) {
-                        foreach (var font in form1.SelectedApp.DesignInfo.Fonts) {
+                    else if (appDesignInfo.ControlType == ControlTypes.FONT_COMBOX && ownerForm.SelectedApp.DesignInfo.Fonts != null) {
+                        foreach (var font in ownerForm.SelectedApp.DesignInfo.Fonts) {
                             dataTable.Rows.Add(new[] { font.Value, font.ID });
                         }
                     }

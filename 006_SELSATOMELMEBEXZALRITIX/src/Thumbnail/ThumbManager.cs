@@ -213,7 +213,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Thumbnail
             // 設定されたフォントがインストールされている状態かを確認して
             // インストールされていない場合はメッセージを表示する
             var installedFontCollection = new InstalledFontCollection();
-            bool isAlign = false;
+            bool isFontInstalled = false;
             // A null font name (no matching link, or no variable) counts as not installed, so the
             // alert shows with an empty name in quotes.
             if (fontName != null)
@@ -224,13 +224,13 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Thumbnail
                     // family only in case still raises the alert.
                     if ((string.Compare(family.Name, fontName) == 0))
                     {
-                        isAlign = true;
+                        isFontInstalled = true;
                         break;
                     }
                 }
             }
 
-            if (!isAlign)
+            if (!isFontInstalled)
             {
                 if (showNoFontAlertFlag)
                 {

@@ -482,28 +482,28 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
     /// </summary>
     private string ShowImageFileOpenDialog()
     {
-      OpenFileDialog saveFileDialog = new OpenFileDialog()
+      OpenFileDialog openFileDialog = new OpenFileDialog()
       {
         Filter = designFormData.GetImageFileFilter(),
       };
 
-      if (DialogResult.OK == saveFileDialog.ShowDialog())
+      if (DialogResult.OK == openFileDialog.ShowDialog())
       {
-        JLogger.Logging(JLogger.LogLevel.DEBUG, "選択した画像ファイル > {0}", saveFileDialog.FileName);
+        JLogger.Logging(JLogger.LogLevel.DEBUG, "選択した画像ファイル > {0}", openFileDialog.FileName);
 
-        if (false == designFormData.IsSupportedImage(saveFileDialog.FileName))
+        if (false == designFormData.IsSupportedImage(openFileDialog.FileName))
         {
-          JLogger.Logging(JLogger.LogLevel.DEBUG, "未サポートファイル > {0}", saveFileDialog.FileName);
+          JLogger.Logging(JLogger.LogLevel.DEBUG, "未サポートファイル > {0}", openFileDialog.FileName);
 
           MessageBox.Show(
-              string.Format("選択されたファイルはサポートされていません。\r\n\"{0}\"", saveFileDialog.FileName),
+              string.Format("選択されたファイルはサポートされていません。\r\n\"{0}\"", openFileDialog.FileName),
               "画像ファイルの設定",
               MessageBoxButtons.OK,
               MessageBoxIcon.Exclamation);
           return string.Empty;
         }
 
-        return saveFileDialog.FileName;
+        return openFileDialog.FileName;
       }
       JLogger.Logging(JLogger.LogLevel.TRACE, "画像の選択をキャンセル");
 
@@ -1118,11 +1118,11 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
 
       Keys keyData = e.KeyData;
 
-      KeyEventArgs eke = new System.Windows.Forms.KeyEventArgs(keyData);
+      KeyEventArgs keyEventArgs = new System.Windows.Forms.KeyEventArgs(keyData);
 
-      itemManager.KeyDown(this, eke);
+      itemManager.KeyDown(this, keyEventArgs);
 
-      formManager.KeyDown(this, eke);
+      formManager.KeyDown(this, keyEventArgs);
 
     }
 
@@ -1141,11 +1141,11 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
       if (false == previewKeyDown)
       {
         Keys keyCode = keyData & System.Windows.Forms.Keys.KeyCode;
-        KeyEventArgs eke = new System.Windows.Forms.KeyEventArgs(keyCode);
+        KeyEventArgs keyEventArgs = new System.Windows.Forms.KeyEventArgs(keyCode);
 
-        itemManager.KeyDown(this, eke);
+        itemManager.KeyDown(this, keyEventArgs);
 
-        formManager.KeyDown(this, eke);
+        formManager.KeyDown(this, keyEventArgs);
       }
 
       // The flag is cleared on every call, so it covers only the one key that set it.
@@ -1403,11 +1403,11 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
       // Uses the larger right or bottom edge of the trim mark area and the ensure display area,
       // adds a 10 mm margin, then applies the zoom. Example: edges at 210 and 200 mm at scale 1.5
       // give (210 + 10) * 1.5 = 330 mm.
-      decimal selectedWithTemplate = ((decimal)this.pageScale * (10 + ((trimSize.Width > securitySize.Width) ? trimSize.Width : securitySize.Width)));
-      decimal selectedHeightTemplate = ((decimal)this.pageScale * (10 + ((trimSize.Height > securitySize.Height) ? trimSize.Height : securitySize.Height)));
+      decimal scaledWidth = ((decimal)this.pageScale * (10 + ((trimSize.Width > securitySize.Width) ? trimSize.Width : securitySize.Width)));
+      decimal scaledHeight = ((decimal)this.pageScale * (10 + ((trimSize.Height > securitySize.Height) ? trimSize.Height : securitySize.Height)));
 
-      decimal displayWidth = Drawing.DrawingUtility.MMToPix(selectedWithTemplate, this.dpiX);
-      decimal displayHeight = Drawing.DrawingUtility.MMToPix(selectedHeightTemplate, this.dpiY);
+      decimal displayWidth = Drawing.DrawingUtility.MMToPix(scaledWidth, this.dpiX);
+      decimal displayHeight = Drawing.DrawingUtility.MMToPix(scaledHeight, this.dpiY);
 
       // The int cast truncates the pixel size, dropping any fraction.
       System.Drawing.Size size = new System.Drawing.Size((int)displayWidth, (int)displayHeight);
@@ -1465,13 +1465,13 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
       // The size is recomputed on every paint, so zoom or layout changes resize the workspace.
       this.Size = this.GetWorkSpaceSize();
       this.ruler.DrawRuler(e.Graphics, this.Size);
-      GetCurrentObjectRectangle();
+      RefreshCurrentObjectRectangle();
     }
 
     #endregion
 
     #region クラスの周りの部品
-    private void GetCurrentObjectRectangle()
+    private void RefreshCurrentObjectRectangle()
     {
       Drawing.RectangleM currentRectangle = itemManager.GetCurrentObjectRectangle();
 

@@ -571,9 +571,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
                 // holds a1 and a2, its third B holds b1, and a later second C holds c1, giving a1,
                 // a2, b1, c1. Items are collected only from second and third classes.
                 List<FormItem> formItems = new List<FormItem>();
-                foreach (FirstClass classsa in this.templateForm.FirstClasses)
+                foreach (FirstClass first in this.templateForm.FirstClasses)
                 {
-                    foreach (SecondClass second in classsa.Classes)
+                    foreach (SecondClass second in first.Classes)
                     {
                         foreach (FormItem item in second.Items)
                         {

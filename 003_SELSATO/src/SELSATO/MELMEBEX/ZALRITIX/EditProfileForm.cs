@@ -223,7 +223,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 
             // The grid needs its owner form and the profile item before CreateGridView builds the
             // rows.
-            this.ValueList.form1 = this;
+            this.ValueList.ownerForm = this;
             this.ValueList.profiledesigninfo = profiledesigninfo;
 
             this.ValueList.CreateGridView(profileinfoclass.ID, profiledesigninfo.ID);
