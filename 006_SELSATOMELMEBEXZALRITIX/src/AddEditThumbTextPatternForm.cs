@@ -144,7 +144,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
             {
                 // String.Compare is case-sensitive here, so IDs differing only in case are
                 // distinct.
-                if (String.Compare(pattern.ID, ID.Text) == default(Int32))
+                if (String.Compare(pattern.ID, ID.Text) == 0)
                 {
                     // In edit mode the edited pattern itself (by Equals) may keep its ID. Any
                     // other match is a duplicate.

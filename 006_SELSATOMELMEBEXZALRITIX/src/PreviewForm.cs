@@ -213,8 +213,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX
         {
             // Summed in decimal so repeated 0.1 steps stay exact (1.1f converts to 1.1, not
             // 1.10000002).
-            Decimal scaleStep = (Decimal)scale + (Decimal) ScaleInterval;
-            Decimal previewLength = (Decimal)0;
+            Decimal scaleStep = (Decimal)scale + ScaleInterval;
+            Decimal previewLength = 0;
 
             // Measures the longer side; for a square image either side works.
             if (previewImage.Width > previewImage.Height)
@@ -243,7 +243,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
         /// </summary>
         private Boolean ReductionProc()
         {
-            Decimal scaleStep = (Decimal)scale - (Decimal)ScaleInterval;
+            Decimal scaleStep = (Decimal)scale - ScaleInterval;
 
             if (previewImage.Size.Width > previewImage.Size.Height)
             {
@@ -308,7 +308,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
             JLogger.Logging(JLogger.LogLevel.INFO, "{0}", e.Delta);
 
             // Positive delta zooms in. A refused step skips the resize.
-            if (e.Delta > default(Int32))
+            if (e.Delta > 0)
             {
                 if (!ExpansionProc()) { return; }
             } else
@@ -425,7 +425,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 
                 Size diff = baseSize - this.ClientSize;
                 // A drag that leaves the client size unchanged needs no adjustment.
-                if (diff.Height != default(Int32) || diff.Width != default(Int32))
+                if (diff.Height != 0 || diff.Width != 0)
                 {
                     Size preview = this.previewImage.Size;
                     // Identifies the edge or corner being dragged, as in the WMSZ_ constants

@@ -190,7 +190,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.DesignTemplate
 
 				if (newItem != null)
 				{
-					((List<Object>)result.Elements.Elements).Add(newItem);
+					result.Elements.Elements.Add(newItem);
 				}
 			}
 			return result;

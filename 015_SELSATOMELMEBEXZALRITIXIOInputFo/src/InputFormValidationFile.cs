@@ -10,9 +10,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.IO.InputFormValidation
 
         protected static string GetFilePath()
         {
-            string path = Path.Combine(FileUtility.GetAutoCompFolderPath(), FileName);
-
-            return path;
+            return Path.Combine(FileUtility.GetAutoCompFolderPath(), FileName);
         }
 
         public static InputFormValidationData Load()

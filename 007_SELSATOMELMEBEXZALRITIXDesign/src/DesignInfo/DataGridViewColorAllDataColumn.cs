@@ -26,7 +26,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignInfo
         public bool canEdit(string value)
         {
             // A null value counts as editable; only the exact string "all" blocks editing.
-            return (value == null || value.ToString() != "all");
+            return (value == null || value != "all");
         }
         /// <summary>新規追加可能な状態か</summary>
         public bool canAdd(int existCnt)

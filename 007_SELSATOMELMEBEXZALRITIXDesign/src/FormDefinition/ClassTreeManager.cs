@@ -186,8 +186,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.FormDefinition
 				var hits = objects.Where((o) => o.Node.Equals(node));
 				if (hits.Count() > 0)
 				{
-					var clsobj = hits.First();
-					return GetClassClone(clsobj);
+					return GetClassClone(hits.First());
 				}
 			}
 
