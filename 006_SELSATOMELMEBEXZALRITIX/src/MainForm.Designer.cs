@@ -1687,7 +1687,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 			{
 				using (var tempFile = new ThumbDataZipper(designForm.DesignFormData.DesignTemplateDirPath, entername))
 				{
-					ThumbManager.CreateThumb(tempFile.ZipFile, 1024, false, designForm.DesignFormData.App.ID, thumbPath);
+					ThumbManager.CreateThumb(tempFile.ZipFile, (int)ThumbManager.MaxLongEdgeSize, false, designForm.DesignFormData.App.ID, thumbPath);
 				}
 
 				// 作成中のダイアログの表示の終了

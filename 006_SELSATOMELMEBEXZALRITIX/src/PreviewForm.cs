@@ -445,8 +445,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                     {
                         // Side edges follow the width. The bottom edge moves to match, so the top
                         // stays in place.
-                        case 1:
-                            //W_LEFT
+                        case WMSZ_LEFT:
                             controlSize = widthScale;
                             this.SetWidthBaseScale(controlSize);
 
@@ -455,8 +454,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                             rect.Bottom = rect.Top + controlSize.Height + clientDiff.Height;
                             break;
 
-                        case 2:
-                            //W_RIGHT
+                        case WMSZ_RIGHT:
                             controlSize = widthScale;
                             this.SetWidthBaseScale(controlSize);
 
@@ -465,8 +463,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                             break;
 
                         // Corners follow the image's longer side.
-                        case 4:
-                            //W_TOPLEFT
+                        case WMSZ_TOPLEFT:
                             if (preview.Width > preview.Height)
                             {
                                 controlSize = widthScale;
@@ -483,8 +480,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                             rect.Top = rect.Bottom - controlSize.Height - this.clientDiff.Height;
                             break;
 
-                        case 5:
-                            //W_TOPRIGHT
+                        case WMSZ_TOPRIGHT:
                             if (preview.Width > preview.Height)
                             {
                                 controlSize = widthScale;
@@ -502,8 +498,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 
                         // Top and bottom edges follow the height. The right edge moves to match,
                         // so the left stays in place.
-                        case 3:
-                            //W_TOP
+                        case WMSZ_TOP:
                             controlSize = heightScale;
                             this.SetHeightBaseScale(controlSize);
 
@@ -511,8 +506,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                             rect.Top = rect.Bottom - controlSize.Height - this.clientDiff.Height;
                             break;
 
-                        case 6:
-                            //W_BOTTOM
+                        case WMSZ_BOTTOM:
                             controlSize = heightScale;
                             this.SetHeightBaseScale(controlSize);
 
@@ -520,8 +514,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                             rect.Bottom = rect.Top + controlSize.Height + this.clientDiff.Height;
                             break;
 
-                        case 7:
-                            //W_BOTTOMLEFT
+                        case WMSZ_BOTTOMLEFT:
                             if (preview.Width > preview.Height)
                             {
                                 controlSize = widthScale;
@@ -537,8 +530,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                             rect.Bottom = rect.Top + controlSize.Height + this.clientDiff.Height;
                             break;
 
-                        case 8:
-                            //W_BOTTOMRIGHT
+                        case WMSZ_BOTTOMRIGHT:
                             if (preview.Width > preview.Height)
                             {
                                 controlSize = widthScale;
@@ -588,7 +580,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 
 
         /// <summary>
-        /// Same values as the case labels in WndProc.
+        /// WM_SIZING's wParam: the edge or corner being dragged.
         /// </summary>
         private const Int32 WMSZ_LEFT = 1;      // 左の辺に枠を付けてサイズを変更しました。
         private const Int32 WMSZ_RIGHT = 2;     // 右の辺に枠を付けてサイズを変更しました。

@@ -744,7 +744,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
         private void DrawGrid(Graphics graphics)
         {
             // 線の太さを調整
-            decimal mPix = DrawingUtility.MPixToMM(1, graphics.DpiX);
+            decimal mPix = DrawingUtility.MPixToMM(GridLineWidth, graphics.DpiX);
             Pen gridPen = new Pen(gridColor, DrawingUtility.MPixToMMF(mPix / (decimal)graphics.PageScale, graphics.DpiX));
             gridPen.DashStyle = gridDashStyle;
 
@@ -842,7 +842,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Design.DesignEdit
             }
 
             // 線の太さを調整
-            decimal lineWidth = DrawingUtility.MPixToMM(1, graphics.DpiX);
+            decimal lineWidth = DrawingUtility.MPixToMM(PrintAreaBordarLineWidth, graphics.DpiX);
             Pen linePen = new Pen(printableAreaBordarColor, (float)lineWidth);
             linePen.DashStyle = DashStyle.Dash;
 
