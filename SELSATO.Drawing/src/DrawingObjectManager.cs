@@ -608,22 +608,7 @@ namespace SELSATO.Drawing
         /// </summary>
         public virtual void BringToFrontOnce()
         {
-            // The scan runs from the front of the z-order downward, so an object moved up to i + 1
-            // is not visited again in the same pass.
-            for (int i = this.objects.Count - 1; i >= 0; i--)
-            {
-                DrawingObject obj = this.objects.ElementAt(i);
-                if (obj.IsSelected
-                    &&
-                        // 重なり順がもっとも後( = 最前面に表示される)位置にある場合は表示位置を移動しない
-                        i + 1 < this.objects.Count
-                    && !this.objects.ElementAt(i + 1).IsSelected)
-                {
-                    this.objects.Remove(obj);
-                    this.objects.Insert(i + 1, obj);
-                }
-
-            }
+            this.objects.BringToFrontOnceSelectedObjects();
         }
 
         /// <summary>
@@ -662,21 +647,7 @@ namespace SELSATO.Drawing
         /// </summary>
         public virtual void SendToBackOnce()
         {
-            // The scan runs from the back upward, so an object moved down to i - 1 is not
-            // revisited.
-            for (int i = 0; i < this.objects.Count; i++)
-            {
-                DrawingObject obj = this.objects.ElementAt(i);
-                if (obj.IsSelected
-                    &&
-                        // 重なり順がもっとも前( = 最背面に表示される)位置にある場合は表示位置を移動しない
-                        i - 1 >= 0
-                    && !this.objects.ElementAt(i - 1).IsSelected)
-                {
-                    this.objects.Remove(obj);
-                    this.objects.Insert(i - 1, obj);
-                }
-            }
+            this.objects.SendToBackOnceSelectedObjects();
         }
 
         #endregion
