@@ -1599,13 +1599,18 @@ namespace SELSATO.Drawing
                 {
                     // オブジェクト一覧に追加して
                     this.AddSelectedObject(obj);
+                    this.AddSelectedObject(this.GetContainsObjectsFromGroups(obj));
                 }
                 else
                 {
                     // オブジェクト一覧から削除をする
                     this.RemoveSelectedObject(obj);
+                    foreach (DrawingObject containsObject
+                        in this.GetContainsObjectsFromGroups(obj))
+                    {
+                        this.RemoveSelectedObject(containsObject);
+                    }
                 }
-                this.AddSelectedObject(this.GetContainsObjectsFromGroups(obj));
             }
             else
             {

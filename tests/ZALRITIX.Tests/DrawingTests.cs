@@ -187,6 +187,9 @@ namespace ZALRITIX.Tests
             // Dragged from the gap between its members, the second group moves as a whole.
             board.Drag(75, 15, 75, 25);
             Assert.Equal(new[] { 10m, 10m, 20m, 20m }, new[] { a, b, c, d }.Select(o => o.Location.Y));
+            // Ctrl-clicking a selected member takes its whole group out of the selection.
+            using (new Held(Keys.Control)) board.Click(65, 25);
+            Assert.Empty(board.SelectedObjects);
             board.Click(15, 15);
             Assert.Equal(new[] { a, b }, board.SelectedObjects);
 
