@@ -1843,15 +1843,15 @@ namespace SELSATO.Drawing
         protected void MoveObjectsDirect(PointM locationFrom, PointM locationTo)
         {
             // The distance is from minus to, so subtracting it adds the offset. Example: from (10,
-            // 0) to (12, 0) gives distanceX -2, so a baseline of 5 moves to 7. The baselines are
-            // updated, so a following call builds on the new position.
+            // 0) to (12, 0) gives distanceX -2, so an object at 5 moves to 7. Each object starts
+            // from where it is, as in ResizeObjectsDirect, and its baseline is set to the result.
             decimal distanceX = locationFrom.X - locationTo.X;
             decimal distanceY = locationFrom.Y - locationTo.Y;
 
             foreach (SelectedDrawingObject obj in this.selectedObjects)
             {
-                PointM newPoint = new PointM(obj.Location.X - distanceX,
-                    obj.Location.Y - distanceY);
+                PointM newPoint = new PointM(obj.Object.Location.X - distanceX,
+                    obj.Object.Location.Y - distanceY);
 
                 obj.Object.Location = newPoint;
 
