@@ -8,10 +8,9 @@ namespace SELSATO.MELMEBEX.ZALRITIX.Lilac
     class LilacApiDummy : LilacCore, ILilacApi
     {
         /// <summary>
-        /// Passes an empty anonymous object, so the base constructor reads BaseUrl, User, Password
-        /// and the application id from an object lacking them.
+        /// Uses the base constructor that takes no connection settings.
         /// </summary>
-        public LilacApiDummy() : base(new { }) { }
+        public LilacApiDummy() : base() { }
 
         public IObservable<byte[]> GetTemplatePreview(Object param, string templateZip)
         {
