@@ -123,6 +123,16 @@ namespace ZALRITIX.Tests
                 Assert.Equal("NEW", saved.ID);
                 Assert.Equal(new[] { "TemplateInfo", "ThumbInfo" }, saved.Classes.Select(c => c.ID));
                 Assert.NotNull(saved.GetClass("TemplateInfo").GetDesignInfo("PlateType"));
+
+                // Save-as binds the file: after an edit and a cancelled save-as, overwrite save
+                // writes the edit there.
+                ((ListBox)Field(form, "ProfileList")).SelectedIndex = 0;
+                WhenShown<Form>(box => box.DialogResult = DialogResult.Yes);
+                Click(form, "DeleteInfoDataButton_Click");
+                form.NameSaveClass(DialogResult.Cancel, string.Empty);
+                Assert.True(form.SuperscriptionMenu());
+                form.SuperscriptionClass();
+                Assert.Empty(DesignProfileFile.Load(file).Profiles);
             }
         }
 

@@ -48,8 +48,8 @@ namespace SELSATO.MELMEBEX.ZALRITIX
         /// </summary>
         bool Pedit = false;
         /// <summary>
-        /// Null means no file is bound; only a successful open assigns it, and NewCleateClass
-        /// clears it.
+        /// Null means no file is bound; a successful open or save-as assigns it, and
+        /// NewCleateClass clears it.
         /// </summary>
         string filePath = null;
         private const string SystemProfileFileName = "design_profile_system.xml";
@@ -470,7 +470,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
                 {
                     DesignProfileFile.Save(designProfileData, fileName);
                     Pedit = false;
-
+                    filePath = fileName;
                 }
                 catch (Exception Ex)
                 {
@@ -484,8 +484,7 @@ namespace SELSATO.MELMEBEX.ZALRITIX
 
             }
             else {
-
-                Pedit = false;
+                // A cancelled dialog keeps the changes marked as unsaved.
             }
 
 
